@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class City : MonoBehaviour
+{
+    public static bool SpecialPrefabsActive = false;
+    public static List<Character> mNPC = new List<Character>();
+
+    void Awake()
+    {
+        // The flag is static, so the persistent prefabs and global settings are applied once per
+        // run, not on every scene load.
+        if (!SpecialPrefabsActive)
+        {
+            Instantiate(Resources.Load("@GameData"));
+            Instantiate(Resources.Load("@Tutorial"));
+            SpecialPrefabsActive = true;
+            Application.targetFrameRate = 60;
+            Screen.sleepTimeout = SleepTimeout.NeverSleep;
+        }
+
+        // These run on every City Awake, so each Init must tolerate repeats. FriendlyData.Init
+        // returns early when filled, and Audio.Create is guarded.
+        Content.Init();
+        FriendlyData.Init();
+        SkillData.Init();
+        HeroData.Init();
+        Mission.Init();
+        Skills.Init();
+        Hero.Init();
+        Audio.Create();
+    }
+
+    void Start()
+    {
+        WorldPlayerPrefs.ShowSaved = false;
+        GameEventManager.Dispatch(GameEventManager.Event.RequestLoadData);
+    }
+}
