@@ -27,11 +27,12 @@ public class CharacterBar : MonoBehaviour
         mCast = mFightHolder.Find("Cast").GetComponent<Slider>();
         // Default cast scale until SetCastingValue sets a real one.
         mCast.maxValue = 1f;
+        // Cleared here, before any Start, so the owner's listener added by Set in its Start stays.
+        mCanvasButton.onClick.RemoveAllListeners();
     }
 
     void Start()
     {
-        mCanvasButton.onClick.RemoveAllListeners();
         mCanvasButton.transform.Find("Icon").transform.localPosition = new Vector3(0, -15, -50);
         // UI raycasts, and so the button, work only in the City scene.
         GetComponent<GraphicRaycaster>().enabled = (Player.CurrentScene == "City");

@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks what can use skills.
+/// </summary>
+public interface ISkillUsable
+{
+}

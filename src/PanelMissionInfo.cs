@@ -1,0 +1,43 @@
+using System.Linq;
+using UnityEngine.UI;
+
+/// <summary>
+/// A mission's summary on the world map.
+/// Children: "Number", "Location", "Waves", "Enemies", "Level" (each a Text).
+/// </summary>
+public class PanelMissionInfo : Panel
+{
+    private Text mNumber;
+    private Text mLocation;
+    private Text mWaves;
+    private Text mEnemies;
+    private Text mLevel;
+
+    public override void Awake()
+    {
+        base.Awake();
+
+        mNumber = transform.Find("Number").GetComponent<Text>();
+        mLocation = transform.Find("Location").GetComponent<Text>();
+        mWaves = transform.Find("Waves").GetComponent<Text>();
+        mEnemies = transform.Find("Enemies").GetComponent<Text>();
+        mLevel = transform.Find("Level").GetComponent<Text>();
+    }
+
+    public void Set(Mission mission)
+    {
+        var enemies = mission.Waves.SelectMany(w => w.Enemies).ToList();
+
+        // IDs are 0-based; players count missions from 1.
+        mNumber.text = Language.GetString(TranslateState.MissionNumber, mission.ID + 1);
+        // The TranslateState overload puts the location's translated name in.
+        mLocation.text = Language.GetString(TranslateState.MissionLocation, mission.Location);
+        mWaves.text = Language.GetString(TranslateState.MissionWaves, mission.Waves.Count);
+        mEnemies.text = Language.GetString(TranslateState.MissionEnemiesCount, enemies.Count);
+
+        if (enemies.Count > 0)
+            mLevel.text = Language.GetString(TranslateState.MissionEnemiesLevel, enemies.Min(e => e.Level), enemies.Max(e => e.Level));
+        else
+            mLevel.text = Language.GetString(TranslateState.MissionEnemiesLevel, 0, 0);
+    }
+}

@@ -1,0 +1,104 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Details of an item or a skill, shown beside the slot that was clicked.
+/// Children: "Type", "Use", "Count" (each a Text), "Farming" and "Cooldown" (marks of an item),
+/// "Upgrade" (a skill's upgrade, with a Text on it or below it for the price) and "DropChance"
+/// (with a Text on it or below it).
+/// </summary>
+public class PanelPreview : Panel
+{
+    private Text mType;
+    private Text mUse;
+    private Text mCount;
+    private GameObject mFarming;
+    private GameObject mCooldown;
+    private GameObject mUpgrade;
+    private Text mUpgradePrice;
+    private GameObject mDropChance;
+    private Text mDropChanceText;
+
+    public override void Awake()
+    {
+        base.Awake();
+
+        mType = transform.Find("Type").GetComponent<Text>();
+        mUse = transform.Find("Use").GetComponent<Text>();
+        mCount = transform.Find("Count").GetComponent<Text>();
+        mFarming = transform.Find("Farming").gameObject;
+        mCooldown = transform.Find("Cooldown").gameObject;
+        mUpgrade = transform.Find("Upgrade").gameObject;
+        mUpgradePrice = mUpgrade.GetComponentInChildren<Text>(true);
+        mDropChance = transform.Find("DropChance").gameObject;
+        mDropChanceText = mDropChance.GetComponentInChildren<Text>(true);
+    }
+
+    /// <summary>
+    /// An item: its type and use, how many the slot holds, and whether it can be planted or is
+    /// cooling down. The drop chance is left to SetDropChanceTextActive, which callers set first.
+    /// </summary>
+    public void Set(RectTransform rect, ItemData data, bool farmingUse, bool cooldown, int count)
+    {
+        mType.text = Language.GetString(data.TypeName);
+        mUse.text = Language.GetString(data.Use);
+
+        mCount.gameObject.SetActive(true);
+        mCount.text = count.ToString();
+
+        mFarming.SetActive(farmingUse);
+        mCooldown.SetActive(cooldown);
+        mUpgrade.SetActive(false);
+
+        PlaceBeside(rect);
+    }
+
+    /// <summary>
+    /// A skill: its name, what it does and its rank. upgrade shows the price of the next rank
+    /// (the skill shop); recruit hides the rank, since a recruit's skills are not learned yet.
+    /// </summary>
+    public void Set(RectTransform rect, ISkill skill, bool upgrade, bool recruit)
+    {
+        SkillData data = skill.data;
+
+        mType.text = Language.GetString(data.mName);
+        mUse.text = Language.GetString(data.mDescription, data.Value);
+
+        // Ranks are one-based and level -1 is a skill not learned, as SkillBuyItem shows them.
+        mCount.gameObject.SetActive(!recruit);
+        mCount.text = skill.Level != -1 ? Language.GetString(TranslateState.Rank, skill.Level + 1) : Language.GetString(TranslateState.Inactive);
+
+        mUpgrade.SetActive(upgrade);
+        if (upgrade)
+            mUpgradePrice.text = Language.GetString(TranslateState.Price, data.GetUpgradeGoldCost(data.mType, skill.Level));
+
+        // Item marks mean nothing for a skill.
+        mFarming.SetActive(false);
+        mCooldown.SetActive(false);
+        mDropChance.SetActive(false);
+
+        PlaceBeside(rect);
+    }
+
+    /// <summary>
+    /// Drop chances exist only in the World scene, so Item turns this on there only.
+    /// </summary>
+    public void SetDropChanceTextActive(bool active)
+    {
+        mDropChance.SetActive(active);
+    }
+
+    public void SetDropChanceTextValue(Item item)
+    {
+        mDropChanceText.text = Language.GetString(TranslateState.DropChance) + " " + item.DropChance + "%";
+    }
+
+    /// <summary>
+    /// Puts the panel right of rect, edge to edge, so the clicked slot stays visible.
+    /// </summary>
+    private void PlaceBeside(RectTransform rect)
+    {
+        float offset = (rect.rect.width * rect.lossyScale.x + mRect.rect.width * mRect.lossyScale.x) / 2f;
+        mRect.position = rect.position + new Vector3(offset, 0, 0);
+    }
+}

@@ -1,0 +1,95 @@
+// Stand-in for Unity's Animator and Animation: they record the state played and the parameters set.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Animator : Behaviour
+    {
+        private readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+        private readonly HashSet<string> triggers = new HashSet<string>();
+
+        // The last state played or faded to; null until then. For hosts and tests.
+        public string CurrentState { get; private set; }
+        public float speed { get; set; } = 1f;
+
+        public void Play(string stateName)
+        {
+            CurrentState = stateName;
+        }
+
+        public void CrossFade(string stateName, float normalizedTransitionDuration)
+        {
+            CurrentState = stateName;
+        }
+
+        public void CrossFadeInFixedTime(string stateName, float fixedTransitionDuration)
+        {
+            CurrentState = stateName;
+        }
+
+        public void SetBool(string name, bool value)
+        {
+            bools[name] = value;
+        }
+
+        public bool GetBool(string name)
+        {
+            return bools.TryGetValue(name, out bool value) && value;
+        }
+
+        public void SetTrigger(string name)
+        {
+            triggers.Add(name);
+        }
+
+        // Back to the start: no state, parameters cleared.
+        public void Rebind()
+        {
+            bools.Clear();
+            triggers.Clear();
+            CurrentState = null;
+        }
+
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+        {
+            return new AnimatorStateInfo(CurrentState);
+        }
+    }
+
+    public struct AnimatorStateInfo
+    {
+        private readonly string state;
+
+        internal AnimatorStateInfo(string state)
+        {
+            this.state = state;
+        }
+
+        public bool IsName(string name)
+        {
+            return state != null && state == name;
+        }
+    }
+
+    public class Animation : Behaviour
+    {
+        // The last clip played or faded to; null until then. For hosts and tests.
+        public string CurrentClip { get; private set; }
+
+        public bool Play(string animation)
+        {
+            CurrentClip = animation;
+            return true;
+        }
+
+        public void CrossFade(string animation, float fadeLength)
+        {
+            CurrentClip = animation;
+        }
+
+        public bool IsPlaying(string name)
+        {
+            return CurrentClip != null && CurrentClip == name;
+        }
+    }
+}

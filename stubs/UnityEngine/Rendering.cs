@@ -1,0 +1,56 @@
+// Stand-in for Unity's Renderer, MeshRenderer and ParticleSystem: state only, nothing is drawn.
+namespace UnityEngine
+{
+    public class Renderer : Component
+    {
+        [SerializeField]
+        private bool m_Enabled = true;
+        [SerializeField]
+        private Material m_Material;
+
+        public bool enabled
+        {
+            get { return m_Enabled; }
+            set { m_Enabled = value; }
+        }
+
+        // A renderer made without one gets a new default material.
+        public Material material
+        {
+            get
+            {
+                if (m_Material == null)
+                {
+                    m_Material = new Material { name = "Default-Material" };
+                }
+                return m_Material;
+            }
+            set { m_Material = value; }
+        }
+
+        public Material sharedMaterial
+        {
+            get { return material; }
+            set { m_Material = value; }
+        }
+    }
+
+    public class MeshRenderer : Renderer
+    {
+    }
+
+    public class ParticleSystem : Component
+    {
+        public bool isPlaying { get; private set; }
+
+        public void Play()
+        {
+            isPlaying = true;
+        }
+
+        public void Stop()
+        {
+            isPlaying = false;
+        }
+    }
+}
