@@ -47,6 +47,9 @@ public class WorldPlayerPrefs : MonoBehaviour
         if (!PlayerPrefs.HasKey(SaveKey))
         {
             Player.Instance = new Player();
+            // The texts need a table on a first start too, in the new player's language.
+            if (ManagerUI.instance != null)
+                Language.Set(Player.Instance.LanguageType);
             Debug.Log("No saved game, new player.");
             return;
         }
