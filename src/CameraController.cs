@@ -15,7 +15,7 @@ public class CameraController : MonoBehaviour
     private static Transform mTarget = null;
     private Vector3 to;
     public bool LockOverUI = true;
-    public float right = -20, left = 3, down = -10, up = 12;
+    public float right = 3, left = -20, down = -10, up = 12;
 
     private void Awake()
     {
