@@ -47,6 +47,9 @@ public class WorldPlayerPrefs : MonoBehaviour
         if (!PlayerPrefs.HasKey(SaveKey))
         {
             Player.Instance = new Player();
+            // A new player reads the texts in the default language.
+            if (ManagerUI.instance != null)
+                Language.Set(Player.Instance.LanguageType);
             Debug.Log("No saved game, new player.");
             return;
         }
