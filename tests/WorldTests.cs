@@ -1,0 +1,209 @@
+using System.Linq;
+using GoogleMobileAds.Api;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+public class WorldTests
+{
+    // City first (it fills Content, Mission and Audio), then the world map as its scene holds it.
+    static void World(System.Action<Player> player = null)
+    {
+        Scenes.Reset();
+        Scenes.StartCity();
+        player?.Invoke(Player.Instance);
+        EngineHost.AddScene("World", () =>
+        {
+            Scenes.Canvas();
+            GameObject world = new GameObject("World");
+            Scenes.Child(world, "MapPath");
+            GameObject hunting = Scenes.UI(world, "CanvasHunting");
+            foreach (EnemyType type in new[] { EnemyType.Goblin, EnemyType.Skeleton, EnemyType.DragonFire })
+            {
+                GameObject item = Scenes.Button(hunting, type.ToString()).gameObject;
+                Scenes.UI(item, "Icon").AddComponent<Image>();
+                item.AddComponent<HuntingItem>().Type = type;
+            }
+            GameObject missions = Scenes.UI(Scenes.UI(world, "CanvasWorldMissions"), "Missions");
+            for (int i = 0; i < 5; i++)
+            {
+                GameObject button = Scenes.Button(Scenes.UI(missions, "Mission" + i), "Button").gameObject;
+                button.AddComponent<Animator>();
+                Scenes.Text(button, "Level");
+                Scenes.UI(button, "Lock");
+            }
+            missions.AddComponent<WorldMissions>();
+
+            GameObject ui = Scenes.UI(world, "UI");
+            PanelWorldType panel = ui.AddComponent<PanelWorldType>();
+            GameObject mapType = Scenes.UI(ui, "MapType");
+            foreach (string name in new[] { "Missions", "Hunting" })
+            {
+                Toggle toggle = Scenes.UI(mapType, name).AddComponent<Toggle>();
+                toggle.isOn = name == "Missions";
+                toggle.onValueChanged.AddListener(_ => panel.onChangeToggle(toggle));
+            }
+            Scenes.Button(ui, "Back").onClick.AddListener(panel.onBack);
+            GameObject ad = Scenes.UI(ui, "PanelAD");
+            ad.AddComponent<Animator>();
+            Scenes.Button(ad, "Button").onClick.AddListener(ad.AddComponent<PanelAD>().onClick);
+            Scenes.UI(ui, "Fade").AddComponent<Image>().gameObject.AddComponent<FadeInOutScreen>();
+        });
+        SceneManager.LoadScene("World");
+        EngineHost.Step();
+    }
+
+    static Transform Find(string path) => GameObject.Find("World").transform.Find(path);
+
+    static void Click(Component c, string path = null)
+    {
+        (path == null ? c.transform : c.transform.Find(path)).GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+    }
+
+    static string Text(Component c, string path) => c.transform.Find(path).GetComponent<Text>().text;
+
+    static T Panel<T>() where T : Panel => ManagerUI.GetPanel<T>();
+
+    [Fact]
+    public void MissionsAreMarkedByProgressAndClickingOneShowsItsInfo()
+    {
+        World(p => { p.Mission = 2; p.LanguageType = Language.Type.PL; });
+        string[] circles = { "CircleBrown", "CircleBrown", "CircleGreen", "CircleRed", "CircleRed" };
+        for (int i = 0; i < 5; i++)
+        {
+            Button button = Find("CanvasWorldMissions/Missions/Mission" + i + "/Button").GetComponent<Button>();
+            Assert.Equal(circles[i], button.image.sprite.name);
+            Assert.Equal(i <= 2, button.interactable);
+            Assert.Equal(i == 2, button.GetComponent<Animator>().enabled);
+            Assert.Equal(i <= 2, button.transform.Find("Level").gameObject.activeSelf);
+            Assert.Equal((i + 1).ToString(), Text(button, "Level"));
+            Assert.Equal(i > 2, button.transform.Find("Lock").gameObject.activeSelf);
+        }
+
+        Click(Find("CanvasWorldMissions/Missions/Mission1/Button"));
+        PanelMissionInfo info = Panel<PanelMissionInfo>();
+        Assert.True(info.gameObject.activeSelf);
+        Assert.Equal("Misja 2", Text(info, "Number"));
+        Assert.Equal("Lokacja: Las", Text(info, "Location"));
+        Assert.Equal("Ilość fal: 2", Text(info, "Waves"));
+        Assert.Equal("Ilość przeciwników: 3", Text(info, "Enemies"));
+        Assert.Equal("Poziomy przeciwników: 1-2", Text(info, "Level"));
+        Assert.Equal("UIClick_Loud", Audio.mSound.OneShots.Last().name);
+    }
+
+    [Fact]
+    public void MapTypeTogglesSwitchCanvasesAndPathAndStayInStep()
+    {
+        World();
+        Toggle hunting = Find("UI/MapType/Hunting").GetComponent<Toggle>();
+        Toggle missions = Find("UI/MapType/Missions").GetComponent<Toggle>();
+        hunting.isOn = true;
+        Assert.False(missions.isOn);
+        Assert.True(Find("CanvasHunting").gameObject.activeSelf);
+        Assert.False(Find("CanvasWorldMissions").gameObject.activeSelf);
+        Assert.False(Find("MapPath").gameObject.activeSelf);
+        Assert.Single(Audio.mSound.OneShots, c => c.name == "UIClick_Loud");
+
+        missions.isOn = true;
+        Assert.False(hunting.isOn);
+        Assert.False(Find("CanvasHunting").gameObject.activeSelf);
+        Assert.True(Find("CanvasWorldMissions").gameObject.activeSelf);
+        Assert.True(Find("MapPath").gameObject.activeSelf);
+        Assert.Equal(2, Audio.mSound.OneShots.Count(c => c.name == "UIClick_Loud"));
+    }
+
+    [Fact]
+    public void BackSavesFadesToBlackThenLoadsCityWithCityMusic()
+    {
+        World();
+        Image fade = Find("UI/Fade").GetComponent<Image>();
+        Assert.True(fade.gameObject.activeSelf && fade.color.a > 0.9f);
+        EngineHost.Run(1.1f);
+        Assert.False(fade.gameObject.activeSelf);
+
+        Player.Instance.Gold = 77;
+        Click(Find("UI/Back"));
+        Assert.Contains("\"Gold\":77", PlayerPrefs.GetString("World"));
+        EngineHost.Run(0.5f);
+        Assert.Equal("World", Player.CurrentScene);
+        Assert.True(fade.gameObject.activeSelf && fade.color.a > 0.5f && fade.color.a < 0.9f);
+        EngineHost.Run(0.6f);
+        Assert.Equal("City", Player.CurrentScene);
+        Assert.Equal(77, Player.Instance.Gold);
+        EngineHost.Run(1.5f);
+        Assert.Equal("CityBackground", Audio.mMusic.clip.name);
+        Assert.Equal(1f, Audio.mMusic.volume);
+    }
+
+    [Fact]
+    public void HuntsNeedTheirLicenceExceptDragons()
+    {
+        World(p => p.Licenses.Add(LicenseType.Goblin));
+        Transform goblin = Find("CanvasHunting/Goblin"), skeleton = Find("CanvasHunting/Skeleton");
+        Assert.Equal("CircleGreen", goblin.GetComponent<Image>().sprite.name);
+        Assert.Equal("CircleRed", skeleton.GetComponent<Image>().sprite.name);
+        PanelHuntingSettings settings = Panel<PanelHuntingSettings>();
+
+        Click(goblin);
+        Assert.True(settings.gameObject.activeSelf);
+        Assert.Equal(Language.GetString(TranslateState.DescriptionGoblin), Text(settings, "Description"));
+        Assert.Equal("Forest", settings.transform.Find("Map").GetComponent<Image>().sprite.name);
+        Assert.True(settings.transform.Find("Count").gameObject.activeSelf);
+        settings.Hide();
+
+        Click(skeleton);
+        Assert.False(settings.gameObject.activeSelf);
+        PanelLicenceBuy licence = Panel<PanelLicenceBuy>();
+        Assert.True(licence.gameObject.activeSelf);
+        Assert.Equal(Language.GetString(TranslateState.InfoHuntingLicense, "Skeleton"), Text(licence, "Text"));
+        Assert.Equal(Language.GetString(TranslateState.Price, 1500), Text(licence, "Price"));
+        Assert.False(Player.HasLicense(LicenseType.Skeleton));
+        licence.Hide();
+
+        Click(Find("CanvasHunting/DragonFire"));
+        Assert.True(settings.gameObject.activeSelf);
+        Assert.Equal(Language.GetString(TranslateState.DragonDescription), Text(settings, "Description"));
+        Assert.False(settings.transform.Find("Count").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void RewardedAdRetriesEveryTenSecondsAndOnlyALoadedAdRewards()
+    {
+        World();
+        int fails = 0;
+        RewardBasedVideoAd ads = RewardBasedVideoAd.Instance;
+        ads.OnAdFailedToLoad += (s, e) => fails++;
+        Animator ad = Find("UI/PanelAD").GetComponent<Animator>();
+        EngineHost.Run(9.9f);
+        Assert.Equal(0, fails);
+        EngineHost.Run(0.3f);
+        Assert.Equal(1, fails);
+        EngineHost.Run(10);
+        Assert.Equal(2, fails);
+        Assert.Null(ad.CurrentState);
+
+        ads.TestLoad();
+        Assert.Equal("ShowAD", ad.CurrentState);
+        PanelQuestion question = Panel<PanelQuestion>();
+        Tutorial.Instance.IsActive = true;
+        Click(ad.transform, "Button");
+        Assert.False(question.gameObject.activeSelf);
+        Tutorial.Instance.IsActive = false;
+        Click(ad.transform, "Button");
+        Assert.True(question.gameObject.activeSelf);
+        Assert.Equal(Language.GetString(TranslateState.AdQuestion), Text(question, "Text"));
+        Click(question, "Yes");
+        Assert.Equal(0, Player.Instance.Diamonds);
+
+        ads.TestReward(new Reward { Type = "Diamonds", Amount = 4 });
+        Assert.False(question.gameObject.activeSelf);
+        Assert.True(Panel<PanelInfo>().gameObject.activeSelf);
+        Assert.Equal(Language.GetString(TranslateState.AdReward, 4), Text(Panel<PanelInfo>(), "Text"));
+        Assert.Equal(4, Player.Instance.Diamonds);
+        ads.TestLoad();
+        ads.TestClose();
+        Assert.Equal("HideAD", ad.CurrentState);
+    }
+}
