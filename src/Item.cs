@@ -186,6 +186,8 @@ public class Item : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IDrag
         // Released over nothing: the item goes back to where it was.
         if (raycast.gameObject == null)
         {
+            // OnDrag hid the count as well, so it is shown again with the icon.
+            RefreshCount();
             mDragItem.mIcon.gameObject.SetActive(true);
             return;
         }
