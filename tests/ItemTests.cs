@@ -232,7 +232,9 @@ public class ItemTests
     {
         StartCity();
         PanelAlchemy alchemy = Opened<PanelAlchemy>(new GameObject("Cauldron").AddComponent<AlchemyCauldron>().OnMouseUp);
-        DoubleClick(Put(Slot(4), ItemType.Corn, 3));
+        Item corn = Put(Slot(4), ItemType.Corn, 3);
+        Assert.Equal(corn.gameObject, Scenes.Pointer(corn.transform.position).pointerCurrentRaycast.gameObject);
+        DoubleClick(corn);
         DoubleClick(Put(Slot(5), ItemType.RecipeSmallHealthPotion));
 
         Assert.Equal(ItemType.Corn, alchemy.mItems[0].Data.Type);

@@ -196,7 +196,6 @@ public static class Scenes
         black.AddComponent<Image>();
         UI(canvas, "BlockScreen");
 
-        Panel<PanelInventory>(canvas, p => Slots(p, "Items", 6, 0));
         Panel<PanelAlchemy>(canvas, p =>
         {
             Slots(p, "Items", 3, 200, SlotType.Alchemy);
@@ -207,6 +206,8 @@ public static class Scenes
             Slots(p, "Items", 3, 200, SlotType.Craft);
             Slot(p, "Recipe", 0, 320, SlotType.CraftRecipe);
         });
+        // After the panels it opens beside: the black screen goes just behind those, not over it.
+        Panel<PanelInventory>(canvas, p => Slots(p, "Items", 6, 0));
         Panel<PanelEquipment>(canvas, p =>
         {
             Slot(p, "Helmet", -300, -250, SlotType.Helmet);
