@@ -1,0 +1,291 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+public class FightTests
+{
+    FightHero mHero;
+    Enemy[] mEnemies;
+
+    /// <summary>
+    /// The World scene after City ran once: the canvas, the active hero fighting, and goblins at
+    /// the given x positions with the given level.
+    /// </summary>
+    void World(HeroType hero, int level, params float[] enemies)
+    {
+        Scenes.Reset();
+        Scenes.StartCity();
+        Team.Instance.ActiveHero = hero;
+        foreach (HeroData data in HeroData.mData)
+        {
+            data.BaseHitChance = 70;
+            data.BaseCritChance = 10;
+        }
+        foreach (ISkill skill in Skills.mSkills)
+            ((Skill)skill).Level = 0;
+        EngineHost.AddScene("World", () =>
+        {
+            Scenes.MainCamera();
+            Scenes.Canvas();
+            mHero = Scenes.Character(new GameObject("Hero")).AddComponent<FightHero>();
+            mEnemies = enemies.Select(x =>
+            {
+                GameObject go = (GameObject)Object.Instantiate(Resources.Load("Objects/Enemy/Goblin"));
+                go.transform.position = new Vector3(x, 0, 0);
+                go.GetComponent<Enemy>().Level = level;
+                return go.GetComponent<Enemy>();
+            }).ToArray();
+        });
+        SceneManager.LoadScene("World");
+        EngineHost.Step();
+        Language.Set(Language.Type.PL);
+    }
+
+    static float Health(Character c)
+    {
+        return c.mCharacterBar.mHealth.value;
+    }
+
+    static string[] Labels()
+    {
+        return Object.FindObjectsOfType<Damage>().Select(d => d.transform.Find("Damage").GetComponent<Text>().text).ToArray();
+    }
+
+    static SkillItem[] SkillButtons()
+    {
+        return ManagerUI.GetPanel<PanelFight>().GetComponentsInChildren<SkillItem>();
+    }
+
+    static void Click(Component button)
+    {
+        button.GetComponent<Button>().OnPointerClick(Scenes.Pointer(button.transform.position));
+    }
+
+    [Fact]
+    public void HeroWalksToItsTargetAndHitsItUntilItDies()
+    {
+        World(HeroType.Falgrim, 0, 6);
+        Enemy goblin = mEnemies[0];
+
+        mHero.SetTarget(goblin);
+        EngineHost.Run(0.5f);
+        Assert.True(mHero.transform.position.x > 1);
+        Assert.Equal(100, Health(goblin));
+        EngineHost.Run(3);
+
+        // Falgrim's strength 80 plus 1.5 for level 1, times 0.7 to 1.
+        int[] hits = Labels().Select(t => -int.Parse(t)).ToArray();
+        Assert.Equal(2, hits.Length);
+        Assert.All(hits, h => Assert.InRange(h, 57, 81));
+        Assert.Equal(0, Health(goblin));
+        // Stopped at melee range.
+        Assert.InRange(mHero.transform.position.x, 4.4f, 4.6f);
+        Assert.Null(mHero.Target);
+        Assert.Equal(1, mHero.Kills);
+        Assert.False(goblin.transform.Find("Selection").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void DamageShowsALabelLowersHealthAndKillsWithASinkingBody()
+    {
+        World(HeroType.Falgrim, 0, 3);
+        Enemy goblin = mEnemies[0];
+        mHero.SetTarget(goblin);
+
+        goblin.SetDamage(12.7f, mHero);
+        Assert.Equal(new[] { "-12" }, Labels());
+        Assert.Equal(88, Health(goblin));
+        Assert.Contains(Audio.mSound.OneShots, c => c.name.StartsWith("hit"));
+        Assert.True(Object.FindObjectsOfType<ParticleSystem>().Single(p => p.name == "ThrowEffect").isPlaying);
+
+        goblin.SetDamage(50, mHero, true);
+        Assert.Equal(0, Health(goblin));
+        Assert.Null(mHero.Target);
+        Assert.Equal(1, mHero.Kills);
+        EngineHost.Run(4.9f);
+        Assert.Equal(0, goblin.transform.position.y);
+        EngineHost.Run(11);
+        Assert.False(goblin.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void SkillButtonsPickATargetCastLockAndCoolDown()
+    {
+        World(HeroType.Falgrim, 5, 20, 12);
+        SkillItem[] buttons = SkillButtons();
+        Assert.Equal(new[] { "WarriorHit", "WarriorFocus", "WarriorCharge" }, buttons.Select(b => b.transform.Find("Icon").GetComponent<Image>().sprite.name));
+
+        Click(buttons[0]);
+        Assert.Same(mEnemies[1], mHero.Target);
+        Assert.Null(mHero.mSkill);
+
+        Click(buttons[0]);
+        Assert.True(mHero.mAnimator.GetBool("Casting"));
+        Assert.All(buttons, b => Assert.False(b.mButton.interactable));
+        EngineHost.Run(0.25f);
+        Slider cast = mHero.mCharacterBar.mCast;
+        Assert.True(cast.gameObject.activeSelf);
+        Assert.InRange(cast.value, 0.2f, 0.3f);
+        Assert.Equal(140, Health(mEnemies[1]));
+
+        EngineHost.Run(0.3f);
+        // The hero's hit plus 20.
+        Assert.InRange(140 - Health(mEnemies[1]), 77, 101);
+        Assert.False(mHero.mAnimator.GetBool("Casting"));
+        Assert.False(cast.gameObject.activeSelf);
+        Assert.False(buttons[0].mButton.interactable);
+        Assert.True(buttons[1].mButton.interactable);
+        Image cooldown = buttons[0].transform.Find("Cooldown").GetComponent<Image>();
+        Assert.InRange(cooldown.fillAmount, 0.9f, 1);
+        EngineHost.Run(2.5f);
+        Assert.InRange(cooldown.fillAmount, 0.4f, 0.5f);
+
+        // Ready during another cast: it glows, but the cast holds it until the end.
+        EngineHost.Run(2.3f);
+        Click(buttons[1]);
+        EngineHost.Run(0.2f);
+        Assert.Equal("SkillReadyGlow", buttons[0].GetComponent<Animator>().CurrentState);
+        Assert.Equal(0, cooldown.fillAmount);
+        Assert.False(buttons[0].mButton.interactable);
+        EngineHost.Run(0.15f);
+        Assert.True(buttons[0].mButton.interactable);
+    }
+
+    [Fact]
+    public void SkillsWithoutTargetCastAtOnceAndOnlyStoppableOnesStop()
+    {
+        World(HeroType.Falgrim, 5, 12, 4);
+        SkillItem[] buttons = SkillButtons();
+        mEnemies[1].SetDamage(1000, mHero);
+
+        Click(buttons[1]);
+        Assert.True(mHero.Blocked);
+        Click(buttons[2]);
+        Assert.Null(mHero.Target);
+        EngineHost.Run(0.35f);
+        Assert.Equal(50, mHero.DodgeChance);
+        Assert.False(mHero.Blocked);
+
+        Click(buttons[0]);
+        Assert.Same(mEnemies[0], mHero.Target);
+        Click(buttons[0]);
+        EngineHost.Run(0.2f);
+        mHero.StopUsingSkill(false);
+        Assert.True(buttons[2].mButton.interactable);
+        EngineHost.Run(1);
+        Assert.Equal(140, Health(mEnemies[0]));
+        Assert.True(buttons[0].mButton.interactable);
+
+        // Charge can't be stopped: it lands anyway.
+        Click(buttons[2]);
+        EngineHost.Run(0.2f);
+        mHero.StopUsingSkill(false);
+        EngineHost.Run(0.4f);
+        Assert.True(Health(mEnemies[0]) < 140);
+        Assert.False(buttons[2].mButton.interactable);
+    }
+
+    [Fact]
+    public void SkillShopShowsRanksAndPreviewsOrTheTopRankNote()
+    {
+        Scenes.Reset();
+        Scenes.StartCity(() => Scenes.Canvas());
+        Language.Set(Language.Type.PL);
+        ((Skill)Skills.Get(SkillState.WarriorHit)).Level = 1;
+        ((Skill)Skills.Get(SkillState.WarriorFocus)).Level = -1;
+        ((Skill)Skills.Get(SkillState.WarriorCharge)).Level = 3;
+        PanelSkills shop = ManagerUI.GetPanel<PanelSkills>();
+        shop.Show();
+        SkillBuyItem[] items = shop.GetComponentsInChildren<SkillBuyItem>();
+        Assert.Equal(new[] { "Ranga: 2", "Nieaktywny", "Ranga: 4" }, items.Select(i => i.transform.Find("Text").GetComponent<Text>().text));
+        Assert.Equal("UIGrayscale", items[1].transform.Find("Icon").GetComponent<Image>().material.name);
+
+        PanelPreview preview = ManagerUI.GetPanel<PanelPreview>();
+        Click(items[0]);
+        Assert.True(preview.gameObject.activeSelf);
+        Assert.Equal(new[] { "Ranga: 2", "Wartość: 400" }, new[] { "Count", "Upgrade" }.Select(n => preview.transform.Find(n).GetComponent<Text>().text));
+
+        Click(items[2]);
+        Assert.False(preview.gameObject.activeSelf);
+        PanelInfo info = ManagerUI.GetPanel<PanelInfo>();
+        Assert.True(info.gameObject.activeSelf);
+        Assert.StartsWith("Poziom tej umiejętności", info.transform.Find("Text").GetComponent<Text>().text);
+        Assert.Equal(shop.transform.position, info.transform.position);
+
+        PanelChoose choose = ManagerUI.GetPanel<PanelChoose>();
+        choose.Set(Hero.Get(HeroType.Talven));
+        choose.Show();
+        preview.HideSilent();
+        Click(choose.GetComponentsInChildren<SkillRecruitItem>()[2]);
+        Assert.True(preview.gameObject.activeSelf);
+        Assert.Equal("Lodowa Fala", preview.transform.Find("Type").GetComponent<Text>().text);
+        Assert.False(preview.transform.Find("Count").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void EnemyHealthGrowsWithItsLevel()
+    {
+        World(HeroType.Falgrim, 3, 5);
+        Assert.Equal(124, mEnemies[0].mCharacterBar.mHealth.maxValue);
+        Assert.Equal(124, Health(mEnemies[0]));
+        Assert.Equal("3", mEnemies[0].transform.Find("Canvas/Fight/Health/Level").GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void CasterHitsFromAfarByItsHitAndCritChances()
+    {
+        World(HeroType.Talven, 0, 10);
+        HeroData data = HeroData.Get(HeroType.Talven);
+        data.BaseHitChance = 0;
+        mHero.SetTarget(mEnemies[0]);
+        EngineHost.Run(3);
+        Assert.InRange(mHero.transform.position.x, 3.5f, 4.1f);
+        Assert.Empty(Labels());
+
+        data.BaseHitChance = 100;
+        data.BaseCritChance = 100;
+        EngineHost.Run(1);
+        // Magic 300 plus 1.5, times 0.7 to 1, doubled.
+        Assert.InRange(-int.Parse(Labels().Single()), 422, 603);
+        Assert.False(mEnemies[0].IsAlive);
+    }
+
+    [Fact]
+    public void NoDamageToTheDeadNorInTheTutorialAndDodgesAndHealsShow()
+    {
+        World(HeroType.Falgrim, 0, 3);
+        Enemy goblin = mEnemies[0];
+        Tutorial.Instance.DamageInFight = false;
+        goblin.SetDamage(10, mHero);
+        Assert.Empty(Labels());
+        Tutorial.Instance.DamageInFight = true;
+
+        goblin.SetDamage(30, mHero, true);
+        Transform label = Object.FindObjectOfType<Damage>().transform.Find("Damage");
+        Assert.Equal("-60", label.GetComponent<Text>().text);
+        EngineHost.Run(0.2f);
+        Assert.True(label.localScale.x > 2.5f);
+        EngineHost.Run(0.4f);
+        Assert.Equal(1, label.localScale.x);
+
+        goblin.AddHealth(50);
+        EngineHost.Run(0.5f);
+        Assert.InRange(Health(goblin), 41, 89);
+        EngineHost.Run(0.6f);
+        Assert.Equal(90, Health(goblin));
+
+        mHero.DodgeChance = 100;
+        mHero.SetDamage(10, goblin);
+        Assert.Equal("Unik", Labels().Last());
+        mHero.SetDamage(10, goblin);
+        Assert.Equal(mHero.mCharacterBar.mHealth.maxValue - 10, Health(mHero));
+
+        goblin.SetDamage(100, mHero);
+        int labels = Labels().Length;
+        goblin.SetDamage(10, mHero);
+        Assert.Equal(labels, Labels().Length);
+        Assert.Equal(0, Health(goblin));
+    }
+}
