@@ -28,8 +28,9 @@ public class Skill : ISkill
             yield return null;
         }
 
-        Act(caster);
+        // The cooldown starts first: a killing hit makes the caster drop its skill.
         caster.StartCooldown();
+        Act(caster);
         // Ends the use: casting flags, buttons and the agent go back, and the skill is done.
         caster.StopUsingSkill(false);
         caster.ResetSkillTarget();

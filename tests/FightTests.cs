@@ -4,10 +4,16 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-public class FightTests
+public class FightTests : System.IDisposable
 {
     FightHero mHero;
     Enemy[] mEnemies;
+
+    // Faults inside coroutines are only logged, as in Unity.
+    public void Dispose()
+    {
+        Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("Error"));
+    }
 
     /// <summary>
     /// The World scene after City ran once: the canvas, the active hero fighting, and goblins at
@@ -178,12 +184,13 @@ public class FightTests
         Assert.Equal(140, Health(mEnemies[0]));
         Assert.True(buttons[0].mButton.interactable);
 
-        // Charge can't be stopped: it lands anyway.
+        // Charge can't be stopped: it lands anyway, and cools down though it kills.
+        mEnemies[0].SetDamage(100, mHero);
         Click(buttons[2]);
         EngineHost.Run(0.2f);
         mHero.StopUsingSkill(false);
         EngineHost.Run(0.4f);
-        Assert.True(Health(mEnemies[0]) < 140);
+        Assert.False(mEnemies[0].IsAlive);
         Assert.False(buttons[2].mButton.interactable);
     }
 
