@@ -145,6 +145,8 @@ public class FightTests : System.IDisposable
         Assert.True(buttons[1].mButton.interactable);
         Image cooldown = buttons[0].transform.Find("Cooldown").GetComponent<Image>();
         Assert.InRange(cooldown.fillAmount, 0.9f, 1);
+        Image icon = buttons[0].transform.Find("Icon").GetComponent<Image>();
+        Assert.Equal("UIGrayscale", icon.material.name);
         EngineHost.Run(2.5f);
         Assert.InRange(cooldown.fillAmount, 0.4f, 0.5f);
 
@@ -154,6 +156,7 @@ public class FightTests : System.IDisposable
         EngineHost.Run(0.2f);
         Assert.Equal("SkillReadyGlow", buttons[0].GetComponent<Animator>().CurrentState);
         Assert.Equal(0, cooldown.fillAmount);
+        Assert.Equal("DefaultUI", icon.material.name);
         Assert.False(buttons[0].mButton.interactable);
         EngineHost.Run(0.15f);
         Assert.True(buttons[0].mButton.interactable);
@@ -192,6 +195,25 @@ public class FightTests : System.IDisposable
         EngineHost.Run(0.4f);
         Assert.False(mEnemies[0].IsAlive);
         Assert.False(buttons[2].mButton.interactable);
+    }
+
+    [Fact]
+    public void AreaSkillsHitEveryLivingEnemyAndHealsActOnTheCaster()
+    {
+        World(HeroType.Durak, 10, 5, 8, 11);
+        SkillItem[] buttons = SkillButtons();
+        mEnemies[2].SetDamage(1000, mHero);
+        Click(buttons[1]);
+        EngineHost.Run(1.1f);
+        // 60% of holy 200 plus 1.5, times 0.7 to 1.
+        Assert.All(mEnemies.Take(2), e => Assert.InRange(180 - Health(e), 84, 120));
+        Assert.Equal(3, Labels().Length);
+
+        mHero.SetDamage(100, mEnemies[0]);
+        Click(buttons[2]);
+        EngineHost.Run(2.6f);
+        // 30% of 308 health.
+        Assert.Equal(300.4f, Health(mHero), 2);
     }
 
     [Fact]
