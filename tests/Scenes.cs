@@ -102,7 +102,7 @@ public static class Scenes
     /// <summary>
     /// A slot as the inventory prefab holds it: only its own image takes the pointer.
     /// </summary>
-    public static Item Slot(GameObject parent, string name, float x = 0, float y = 0, SlotType slot = SlotType.None)
+    static Item Slot(GameObject parent, string name, float x = 0, float y = 0, SlotType slot = SlotType.None)
     {
         GameObject go = Button(parent, name, x, y).gameObject;
         UI(go, "Icon").AddComponent<Image>().raycastTarget = false;
@@ -357,10 +357,5 @@ public static class Scenes
         EventSystem.current.RaycastAll(data, hits);
         data.pointerCurrentRaycast = hits.Count > 0 ? hits[0] : new RaycastResult();
         return data;
-    }
-
-    public static Vector3 ScreenOf(Component target)
-    {
-        return target.transform.position;
     }
 }
