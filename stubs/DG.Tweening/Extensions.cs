@@ -24,12 +24,12 @@ namespace DG.Tweening
         }
 
         // -1 loops for ever; 0 counts as 1, as in DOTween. Only before the tween starts or is appended.
+        // Restart is the one loop type.
         public static T SetLoops<T>(this T t, int loops, LoopType loopType = LoopType.Restart) where T : Tween
         {
             if (t != null && t.active && !t.started && t.sequenceParent == null)
             {
                 t.loops = loops < -1 ? -1 : loops == 0 ? 1 : loops;
-                t.loopType = loopType;
             }
             return t;
         }
@@ -54,7 +54,7 @@ namespace DG.Tweening
         }
     }
 
-    // Controls; as in DOTween, they do nothing on a killed tween or on one inside a Sequence.
+    // Controls; as in DOTween, Restart does nothing on a killed tween or on one inside a Sequence.
     public static class TweenExtensions
     {
         public static void Restart(this Tween t, bool includeDelay = true, float changeDelayTo = -1)
@@ -70,55 +70,6 @@ namespace DG.Tweening
             t.elapsed = 0;
             t.complete = false;
             t.playing = true;
-        }
-
-        public static void Kill(this Tween t, bool complete = false)
-        {
-            if (!Controllable(t))
-            {
-                return;
-            }
-            if (complete)
-            {
-                t.Complete();
-            }
-            if (t.active)
-            {
-                t.KillNow();
-            }
-        }
-
-        // An endless tween has no end to go to.
-        public static void Complete(this Tween t)
-        {
-            if (!Controllable(t) || t.loops < 0 || t.complete)
-            {
-                return;
-            }
-            t.elapsed = t.FullDuration;
-            t.RenderAt(t.elapsed);
-            if (t.complete && t.active)
-            {
-                t.playing = false;
-                if (t.autoKill)
-                {
-                    t.KillNow();
-                }
-            }
-        }
-
-        public static bool IsActive(this Tween t)
-        {
-            return t != null && t.active;
-        }
-
-        public static bool IsPlaying(this Tween t)
-        {
-            if (t == null || !t.active)
-            {
-                return false;
-            }
-            return t.sequenceParent != null ? t.sequenceParent.IsPlaying() : t.playing;
         }
 
         private static bool Controllable(Tween t)
@@ -140,12 +91,6 @@ namespace DG.Tweening
                 endValue, duration, LerpVector3);
         }
 
-        public static Tweener DOMove(this Transform target, Vector3 endValue, float duration)
-        {
-            return new ValueTweener<Vector3>(target, () => target.position, v => target.position = v,
-                endValue, duration, LerpVector3);
-        }
-
         internal static float LerpFloat(float a, float b, float t)
         {
             return a + (b - a) * t;
@@ -160,11 +105,6 @@ namespace DG.Tweening
     public static class DOTweenModuleUI
     {
         public static Tweener DOFade(this Image target, float endValue, float duration)
-        {
-            return FadeGraphic(target, endValue, duration);
-        }
-
-        public static Tweener DOFade(this Text target, float endValue, float duration)
         {
             return FadeGraphic(target, endValue, duration);
         }

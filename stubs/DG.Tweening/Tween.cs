@@ -9,16 +9,13 @@ namespace DG.Tweening
 
     public enum LoopType
     {
-        Restart,
-        Yoyo,
-        Incremental
+        Restart
     }
 
     public abstract class Tween
     {
         internal bool autoKill = true;
         internal int loops = 1;
-        internal LoopType loopType = LoopType.Restart;
         internal TweenCallback onComplete;
         internal float duration;
 
@@ -56,11 +53,6 @@ namespace DG.Tweening
         internal abstract void Apply(float position, int loop);
 
         internal abstract bool TargetGone { get; }
-
-        internal bool IsBackwardLoop(int loop)
-        {
-            return loopType == LoopType.Yoyo && loop % 2 == 1;
-        }
 
         // Shows the tween at a time from its very start (all loops), and reports completion once.
         internal void RenderAt(float time)
@@ -160,16 +152,8 @@ namespace DG.Tweening
         internal override void Apply(float position, int loop)
         {
             float t = duration > 0 ? position / duration : 1;
-            if (IsBackwardLoop(loop))
-            {
-                t = 1 - t;
-            }
             // DOTween's default ease, OutQuad; 0 and 1 map exactly so the ends are hit exactly.
             float eased = t * (2 - t);
-            if (loopType == LoopType.Incremental && loop > 0)
-            {
-                eased += loop;
-            }
             if (eased == 0)
             {
                 setter(startValue);
@@ -207,14 +191,13 @@ namespace DG.Tweening
 
         internal override void Apply(float position, int loop)
         {
-            float p = IsBackwardLoop(loop) ? duration - position : position;
             if (loop > renderedLoop)
             {
                 // The earlier loop runs to its end, then the new loop starts from its own start.
-                RenderChildren(IsBackwardLoop(renderedLoop) ? 0 : duration);
-                RenderChildren(IsBackwardLoop(loop) ? duration : 0);
+                RenderChildren(duration);
+                RenderChildren(0);
             }
-            RenderChildren(p);
+            RenderChildren(position);
             renderedLoop = loop;
         }
 
@@ -295,7 +278,7 @@ namespace DG.Tweening
 
         private static void Update(float dt)
         {
-            // A copy: callbacks may create or kill tweens.
+            // A copy: callbacks may create tweens.
             foreach (Tween t in tweens.ToArray())
             {
                 if (!t.active || t.sequenceParent != null)

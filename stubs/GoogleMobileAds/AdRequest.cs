@@ -5,26 +5,17 @@ namespace GoogleMobileAds.Api
 {
     public class AdRequest
     {
-        private AdRequest(Builder builder)
+        private AdRequest()
         {
-            TestDevices = new List<string>(builder.TestDevices);
         }
 
-        public List<string> TestDevices { get; private set; }
+        public List<string> TestDevices { get; } = new List<string>();
 
         public class Builder
         {
-            internal List<string> TestDevices { get; } = new List<string>();
-
-            public Builder AddTestDevice(string deviceId)
-            {
-                TestDevices.Add(deviceId);
-                return this;
-            }
-
             public AdRequest Build()
             {
-                return new AdRequest(this);
+                return new AdRequest();
             }
         }
     }

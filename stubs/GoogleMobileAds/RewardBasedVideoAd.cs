@@ -102,7 +102,7 @@ namespace GoogleMobileAds.Api
                 return;
             }
             loadPending = false;
-            OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No ad network" });
+            OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs());
         }
 
         private void Forget()

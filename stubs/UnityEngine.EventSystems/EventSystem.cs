@@ -64,25 +64,18 @@ namespace UnityEngine.EventSystems
                     continue;
                 }
                 Canvas canvas = raycaster.GetComponentInParent<Canvas>();
-                hits.Add(new Hit { graphic = graphic, raycaster = raycaster, order = canvas != null ? canvas.sortingOrder : 0, index = i });
+                hits.Add(new Hit { graphic = graphic, order = canvas != null ? canvas.sortingOrder : 0, index = i });
             }
             hits.Sort((a, b) => a.order != b.order ? b.order.CompareTo(a.order) : b.index.CompareTo(a.index));
             foreach (Hit hit in hits)
             {
-                raycastResults.Add(new RaycastResult
-                {
-                    gameObject = hit.graphic.gameObject,
-                    module = hit.raycaster,
-                    distance = 0,
-                    index = raycastResults.Count
-                });
+                raycastResults.Add(new RaycastResult { gameObject = hit.graphic.gameObject });
             }
         }
 
         private struct Hit
         {
             public Graphic graphic;
-            public GraphicRaycaster raycaster;
             public int order;
             public int index;
         }

@@ -1,34 +1,20 @@
-// Stand-in for Unity's event data: BaseEventData, PointerEventData and RaycastResult.
+// Stand-in for Unity's event data: PointerEventData and RaycastResult.
 namespace UnityEngine.EventSystems
 {
-    public class BaseEventData
-    {
-        protected readonly EventSystem m_EventSystem;
-
-        public BaseEventData(EventSystem eventSystem)
-        {
-            m_EventSystem = eventSystem;
-        }
-    }
-
-    public class PointerEventData : BaseEventData
+    public class PointerEventData
     {
         public enum InputButton
         {
-            Left = 0,
-            Right = 1,
-            Middle = 2
+            Left = 0
         }
 
-        public PointerEventData(EventSystem eventSystem) : base(eventSystem)
+        // The system is not kept: nothing asks for it.
+        public PointerEventData(EventSystem eventSystem)
         {
         }
 
         public Vector2 position { get; set; }
-        public Vector2 delta { get; set; }
-        public Vector2 pressPosition { get; set; }
         public RaycastResult pointerCurrentRaycast { get; set; }
-        public RaycastResult pointerPressRaycast { get; set; }
         public InputButton button { get; set; }
     }
 
@@ -36,19 +22,10 @@ namespace UnityEngine.EventSystems
     {
         private GameObject m_GameObject;
 
-        public BaseRaycaster module;
-        public float distance;
-        public float index;
-
         public GameObject gameObject
         {
             get { return m_GameObject; }
             set { m_GameObject = value; }
-        }
-
-        public bool isValid
-        {
-            get { return module != null && gameObject != null; }
         }
     }
 }

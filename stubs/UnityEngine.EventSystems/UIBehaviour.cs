@@ -1,17 +1,9 @@
-// Stand-in for Unity's UIBehaviour (base of UI components, with overridable lifecycle messages) and BaseRaycaster.
+// Stand-in for Unity's UIBehaviour: base of UI components, with overridable lifecycle messages.
 namespace UnityEngine.EventSystems
 {
     public abstract class UIBehaviour : MonoBehaviour
     {
-        protected virtual void Awake()
-        {
-        }
-
         protected virtual void OnEnable()
-        {
-        }
-
-        protected virtual void Start()
         {
         }
 
@@ -19,18 +11,9 @@ namespace UnityEngine.EventSystems
         {
         }
 
-        protected virtual void OnDestroy()
-        {
-        }
-
         public virtual bool IsActive()
         {
             return isActiveAndEnabled;
         }
-    }
-
-    // Base of the components that find UI objects under a screen point; GraphicRaycaster is the one kind here.
-    public abstract class BaseRaycaster : UIBehaviour
-    {
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI Graphic and MaskableGraphic: colour, material and raycast target of a UI element.
+// Stand-in for Unity's UI Graphic: colour, material and raycast target of a UI element.
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -49,17 +49,8 @@ namespace UnityEngine.UI
             set { m_RaycastTarget = value; }
         }
 
-        public RectTransform rectTransform
-        {
-            get { return transform as RectTransform; }
-        }
-
         public virtual void SetNativeSize()
         {
         }
-    }
-
-    public abstract class MaskableGraphic : Graphic
-    {
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for Unity's UI Image: a sprite with a fill amount.
 namespace UnityEngine.UI
 {
-    public class Image : MaskableGraphic
+    public class Image : Graphic
     {
         [SerializeField]
         private Sprite m_Sprite;

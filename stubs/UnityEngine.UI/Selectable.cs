@@ -33,7 +33,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Button : Selectable, IPointerClickHandler
+    public class Button : Selectable
     {
         [Serializable]
         public class ButtonClickedEvent : UnityEvent
@@ -90,11 +90,6 @@ namespace UnityEngine.UI
 
     public class Slider : Selectable
     {
-        [Serializable]
-        public class SliderEvent : UnityEvent<float>
-        {
-        }
-
         [SerializeField]
         private float m_MinValue = 0;
 
@@ -103,19 +98,6 @@ namespace UnityEngine.UI
 
         [SerializeField]
         protected float m_Value;
-
-        [SerializeField]
-        private SliderEvent m_OnValueChanged = new SliderEvent();
-
-        public float minValue
-        {
-            get { return m_MinValue; }
-            set
-            {
-                m_MinValue = value;
-                Set(m_Value);
-            }
-        }
 
         // As in Unity, a new bound clamps the current value again.
         public float maxValue
@@ -134,22 +116,10 @@ namespace UnityEngine.UI
             set { Set(value); }
         }
 
-        public SliderEvent onValueChanged
-        {
-            get { return m_OnValueChanged; }
-            set { m_OnValueChanged = value; }
-        }
-
-        // Clamps into [minValue, maxValue] and reports only a change.
+        // Clamps into [m_MinValue, maxValue].
         private void Set(float input)
         {
-            float newValue = Mathf.Clamp(input, m_MinValue, m_MaxValue);
-            if (m_Value == newValue)
-            {
-                return;
-            }
-            m_Value = newValue;
-            m_OnValueChanged.Invoke(newValue);
+            m_Value = Mathf.Clamp(input, m_MinValue, m_MaxValue);
         }
     }
 }

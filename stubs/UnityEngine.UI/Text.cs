@@ -1,7 +1,7 @@
 // Stand-in for Unity's UI Text: a label's string and font size.
 namespace UnityEngine.UI
 {
-    public class Text : MaskableGraphic
+    public class Text : Graphic
     {
         [SerializeField]
         protected string m_Text = string.Empty;

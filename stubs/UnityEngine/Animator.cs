@@ -1,4 +1,4 @@
-// Stand-in for Unity's Animator and Animation: they record the state played and the parameters set.
+// Stand-in for Unity's Animator (records the state played and the bools set) and Animation (plays nothing).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -6,18 +6,12 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         private readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-        private readonly HashSet<string> triggers = new HashSet<string>();
 
         // The last state played or faded to; null until then. For hosts and tests.
         public string CurrentState { get; private set; }
         public float speed { get; set; } = 1f;
 
         public void Play(string stateName)
-        {
-            CurrentState = stateName;
-        }
-
-        public void CrossFade(string stateName, float normalizedTransitionDuration)
         {
             CurrentState = stateName;
         }
@@ -37,16 +31,10 @@ namespace UnityEngine
             return bools.TryGetValue(name, out bool value) && value;
         }
 
-        public void SetTrigger(string name)
-        {
-            triggers.Add(name);
-        }
-
         // Back to the start: no state, parameters cleared.
         public void Rebind()
         {
             bools.Clear();
-            triggers.Clear();
             CurrentState = null;
         }
 
@@ -73,23 +61,9 @@ namespace UnityEngine
 
     public class Animation : Behaviour
     {
-        // The last clip played or faded to; null until then. For hosts and tests.
-        public string CurrentClip { get; private set; }
-
-        public bool Play(string animation)
-        {
-            CurrentClip = animation;
-            return true;
-        }
-
+        // Nothing asks which clip plays, so none is recorded.
         public void CrossFade(string animation, float fadeLength)
         {
-            CurrentClip = animation;
-        }
-
-        public bool IsPlaying(string name)
-        {
-            return CurrentClip != null && CurrentClip == name;
         }
     }
 }

@@ -17,16 +17,6 @@ namespace UnityEngine
         [SerializeField]
         private Color m_Color = Color.white;
 
-        public Material()
-        {
-        }
-
-        public Material(Material source)
-        {
-            m_Color = source.m_Color;
-            name = source.name;
-        }
-
         public Color color
         {
             get { return m_Color; }
@@ -36,11 +26,6 @@ namespace UnityEngine
 
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject
-        {
-            return (T)CreateInstance(typeof(T));
-        }
-
         public static ScriptableObject CreateInstance(Type type)
         {
             return (ScriptableObject)Activator.CreateInstance(type, true);

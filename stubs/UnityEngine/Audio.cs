@@ -12,8 +12,6 @@ namespace UnityEngine
         private bool m_Loop;
         [SerializeField]
         private float m_Volume = 1f;
-        [SerializeField]
-        private bool m_Mute;
 
         // Clips given to PlayOneShot, in order, for hosts and tests.
         [NonSerialized]
@@ -38,12 +36,6 @@ namespace UnityEngine
             set { m_Volume = Mathf.Clamp01(value); }
         }
 
-        public bool mute
-        {
-            get { return m_Mute; }
-            set { m_Mute = value; }
-        }
-
         public bool isPlaying { get; private set; }
 
         public void Play()
@@ -57,11 +49,6 @@ namespace UnityEngine
         }
 
         public void PlayOneShot(AudioClip clip)
-        {
-            OneShots.Add(clip);
-        }
-
-        public void PlayOneShot(AudioClip clip, float volumeScale)
         {
             OneShots.Add(clip);
         }

@@ -5,24 +5,9 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
+        // Vertical angle in degrees.
         [SerializeField]
         private float m_FieldOfView = 60f;
-        [SerializeField]
-        private bool m_Orthographic;
-
-        // Vertical angle in degrees.
-        public float fieldOfView
-        {
-            get { return m_FieldOfView; }
-            set { m_FieldOfView = value; }
-        }
-
-        // Stored only; the maths is always perspective.
-        public bool orthographic
-        {
-            get { return m_Orthographic; }
-            set { m_Orthographic = value; }
-        }
 
         // The first active, enabled camera tagged "MainCamera", in hierarchy order.
         public static Camera main

@@ -9,36 +9,22 @@ namespace UnityEngine
             return EngineHost.TakeGUIPress(text);
         }
 
-        public static void Label(string text, params GUILayoutOption[] options)
-        {
-        }
-
         public static GUILayoutOption Width(float width)
         {
-            return new GUILayoutOption(GUILayoutOption.Type.Width, width);
+            return new GUILayoutOption();
         }
 
         public static GUILayoutOption Height(float height)
         {
-            return new GUILayoutOption(GUILayoutOption.Type.Height, height);
+            return new GUILayoutOption();
         }
     }
 
+    // Nothing is laid out, so the size asked for is not kept.
     public sealed class GUILayoutOption
     {
-        internal enum Type
+        internal GUILayoutOption()
         {
-            Width,
-            Height
-        }
-
-        internal readonly Type type;
-        internal readonly float value;
-
-        internal GUILayoutOption(Type type, float value)
-        {
-            this.type = type;
-            this.value = value;
         }
     }
 }

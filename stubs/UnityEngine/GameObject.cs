@@ -1,4 +1,4 @@
-// Stand-in for Unity's GameObject: components, active state, tag, layer and the scene-wide Find.
+// Stand-in for Unity's GameObject: components, active state, tag and the scene-wide Find.
 using System;
 using System.Collections.Generic;
 
@@ -14,10 +14,6 @@ namespace UnityEngine
         internal bool isAsset;
         // Set on roots by DontDestroyOnLoad.
         internal bool keepOnLoad;
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name) : this(name, typeof(Transform), true)
         {
@@ -47,7 +43,6 @@ namespace UnityEngine
         public Transform transform => tr;
         public GameObject gameObject => this;
         public string tag { get; set; } = "Untagged";
-        public int layer { get; set; }
         public bool activeSelf => activeSelfValue;
 
         public bool activeInHierarchy
@@ -63,11 +58,6 @@ namespace UnityEngine
                 }
                 return true;
             }
-        }
-
-        public bool CompareTag(string tag)
-        {
-            return this.tag == tag;
         }
 
         public void SetActive(bool value)
@@ -111,12 +101,10 @@ namespace UnityEngine
             // [RequireComponent] types come first, as Unity adds them.
             foreach (RequireComponent require in type.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (Type needed in new[] { require.m_Type0, require.m_Type1, require.m_Type2 })
+                Type needed = require.m_Type0;
+                if (needed != null && GetComponent(needed) == null)
                 {
-                    if (needed != null && GetComponent(needed) == null)
-                    {
-                        AddComponent(needed);
-                    }
+                    AddComponent(needed);
                 }
             }
             Component component = (Component)Activator.CreateInstance(type, true);
@@ -176,19 +164,6 @@ namespace UnityEngine
                 }
             }
             return null;
-        }
-
-        public T[] GetComponents<T>()
-        {
-            List<T> found = new List<T>();
-            foreach (Component c in components)
-            {
-                if (c is T t)
-                {
-                    found.Add(t);
-                }
-            }
-            return found.ToArray();
         }
 
         public T GetComponentInChildren<T>(bool includeInactive = false)

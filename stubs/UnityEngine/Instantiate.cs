@@ -62,7 +62,6 @@ namespace UnityEngine
         {
             GameObject copy = new GameObject(source.name, source.tr.GetType(), false);
             copy.tag = source.tag;
-            copy.layer = source.layer;
             copy.activeSelfValue = source.activeSelfValue;
             copy.tr.CopyFrom(source.tr);
             map[source] = copy;

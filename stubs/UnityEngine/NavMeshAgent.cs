@@ -9,12 +9,6 @@ namespace UnityEngine.AI
         private float m_StoppingDistance;
         private Vector3 target;
 
-        public float speed
-        {
-            get { return m_Speed; }
-            set { m_Speed = value; }
-        }
-
         public float stoppingDistance
         {
             get { return m_StoppingDistance; }
@@ -50,13 +44,6 @@ namespace UnityEngine.AI
         {
             hasPath = false;
             remainingDistance = 0f;
-        }
-
-        public bool Warp(Vector3 newPosition)
-        {
-            transform.position = newPosition;
-            ResetPath();
-            return true;
         }
 
         // A disabled agent leaves the navmesh and loses its path.

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Object: names, ids, null after Destroy, Instantiate, Destroy and the Find helpers.
+// Stand-in for Unity's Object: names, null after Destroy, Instantiate, Destroy and the Find helpers.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -28,11 +28,6 @@ namespace UnityEngine
         internal virtual void SetName(string value)
         {
             objectName = value;
-        }
-
-        public int GetInstanceID()
-        {
-            return instanceId;
         }
 
         public static bool operator ==(Object a, Object b)
@@ -78,21 +73,6 @@ namespace UnityEngine
         public static Object Instantiate(Object original)
         {
             return Cloner.Clone(original, null, false, Vector3.zero, Quaternion.identity);
-        }
-
-        public static Object Instantiate(Object original, Transform parent)
-        {
-            return Cloner.Clone(original, parent, false, Vector3.zero, Quaternion.identity);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            return Cloner.Clone(original, null, true, position, rotation);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-        {
-            return Cloner.Clone(original, parent, true, position, rotation);
         }
 
         public static T Instantiate<T>(T original) where T : Object

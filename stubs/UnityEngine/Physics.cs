@@ -26,11 +26,6 @@ namespace UnityEngine
             set { m_Direction = value.normalized; }
         }
 
-        public Vector3 GetPoint(float distance)
-        {
-            return m_Origin + m_Direction * distance;
-        }
-
         public override string ToString()
         {
             return "Origin: " + m_Origin + ", Dir: " + m_Direction;
@@ -40,8 +35,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider { get; internal set; }
-        public Vector3 point { get; internal set; }
-        public float distance { get; internal set; }
         public Transform transform => collider != null ? collider.transform : null;
     }
 
@@ -105,7 +98,7 @@ namespace UnityEngine
                 {
                     found = true;
                     nearest = distance;
-                    hitInfo = new RaycastHit { collider = box, point = ray.GetPoint(distance), distance = distance };
+                    hitInfo = new RaycastHit { collider = box };
                 }
             }
             return found;

@@ -4,15 +4,7 @@ namespace UnityEngine
     public class Renderer : Component
     {
         [SerializeField]
-        private bool m_Enabled = true;
-        [SerializeField]
         private Material m_Material;
-
-        public bool enabled
-        {
-            get { return m_Enabled; }
-            set { m_Enabled = value; }
-        }
 
         // A renderer made without one gets a new default material.
         public Material material
@@ -25,12 +17,6 @@ namespace UnityEngine
                 }
                 return m_Material;
             }
-            set { m_Material = value; }
-        }
-
-        public Material sharedMaterial
-        {
-            get { return material; }
             set { m_Material = value; }
         }
     }

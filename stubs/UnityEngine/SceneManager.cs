@@ -26,10 +26,5 @@ namespace UnityEngine.SceneManagement
 
         // "" before any scene is loaded.
         public string name => sceneName ?? "";
-
-        public bool IsValid()
-        {
-            return !string.IsNullOrEmpty(sceneName);
-        }
     }
 }

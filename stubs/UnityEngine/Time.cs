@@ -9,7 +9,6 @@ namespace UnityEngine
 
         public static float deltaTime => delta;
         public static float smoothDeltaTime => delta;
-        public static float unscaledDeltaTime => delta;
         public static float time => (float)timeValue;
         public static int frameCount { get; private set; }
 

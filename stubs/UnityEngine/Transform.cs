@@ -39,12 +39,6 @@ namespace UnityEngine
             set { localPositionValue = value; }
         }
 
-        public Quaternion localRotation
-        {
-            get { return localRotationValue; }
-            set { localRotationValue = value; }
-        }
-
         public Vector3 localScale
         {
             get { return localScaleValue; }
@@ -77,10 +71,6 @@ namespace UnityEngine
         }
 
         public Vector3 lossyScale => (object)parentT == null ? localScaleValue : Vector3.Scale(parentT.lossyScale, localScaleValue);
-
-        public Vector3 forward => rotation * Vector3.forward;
-        public Vector3 right => rotation * Vector3.right;
-        public Vector3 up => rotation * Vector3.up;
 
         public Vector3 TransformPoint(Vector3 point)
         {
@@ -217,16 +207,6 @@ namespace UnityEngine
             siblings.Insert(index, entry);
         }
 
-        public void SetAsFirstSibling()
-        {
-            SetSiblingIndex(0);
-        }
-
-        public void SetAsLastSibling()
-        {
-            SetSiblingIndex(Siblings().Count);
-        }
-
         public bool IsChildOf(Transform parent)
         {
             for (Transform t = this; (object)t != null; t = t.parentT)
@@ -251,20 +231,6 @@ namespace UnityEngine
             position = position + rotation * translation;
         }
 
-        public void LookAt(Transform target)
-        {
-            LookAt(target.position);
-        }
-
-        public void LookAt(Vector3 worldPosition)
-        {
-            Vector3 direction = worldPosition - position;
-            if (direction.sqrMagnitude > 0f)
-            {
-                rotation = Quaternion.LookRotation(direction, Vector3.up);
-            }
-        }
-
         public IEnumerator GetEnumerator()
         {
             for (int i = 0; i < children.Count; i++)
@@ -286,10 +252,8 @@ namespace UnityEngine
     {
         public Vector2 sizeDelta { get; set; } = new Vector2(100f, 100f);
         public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
-        public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
-        public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
 
-        // Anchors are stored only, so the anchored position is the local x, y.
+        // Anchors are not kept, so the anchored position is the local x, y.
         public Vector2 anchoredPosition
         {
             get { return new Vector2(localPositionValue.x, localPositionValue.y); }
@@ -318,8 +282,6 @@ namespace UnityEngine
             {
                 sizeDelta = rect.sizeDelta;
                 pivot = rect.pivot;
-                anchorMin = rect.anchorMin;
-                anchorMax = rect.anchorMax;
             }
         }
     }
