@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -12,7 +13,7 @@ public class PanelAlchemy : Panel
     /// Kept in sibling order, because AlchemyPanelSave indexes it by the saved sibling index.
     /// </summary>
     [System.NonSerialized]
-    public List<Item> mItems = new List<Item>();
+    public List<Item> mItems;
 
     private Item mRecipe;
 
@@ -20,13 +21,7 @@ public class PanelAlchemy : Panel
     {
         base.Awake();
 
-        mItems.Clear();
-        foreach (Transform child in transform.Find("Items"))
-        {
-            Item item = child.GetComponent<Item>();
-            if (item != null)
-                mItems.Add(item);
-        }
+        mItems = transform.Find("Items").GetComponentsInChildren<Item>(true).ToList();
 
         mRecipe = transform.Find("Recipe").GetComponent<Item>();
     }

@@ -28,7 +28,7 @@ public class PanelBuy : Panel
         for (int i = 0; i < mShopItems.Length; i++)
         {
             Item slot = mShopItems[i];
-            if (items != null && i < items.Count)
+            if (i < items.Count)
             {
                 // One of each is on offer; Set then shows no count.
                 slot.Count = 1;
@@ -59,15 +59,8 @@ public class PanelBuy : Panel
         item.SetEmpty();
     }
 
-    /// <summary>
-    /// Takes an entry out of the sell list. Only entries of this list are destroyed, never a slot
-    /// elsewhere.
-    /// </summary>
     public void RemoveSellItem(Item item)
     {
-        if (item == null || item.transform.parent != mSellContent)
-            return;
-
         Destroy(item.gameObject);
     }
 }

@@ -37,13 +37,7 @@ public class PanelChoose : Panel
         // The MissionRequire text ends with ": " and holds no (X1), so the number follows it.
         mRequire.text = Language.GetString(TranslateState.MissionRequire) + data.BuyReqMissionComplete;
 
-        for (int i = 0; i < mSkills.Length && i < data.mSkills.Length; i++)
-        {
-            // A hero built with fewer skills leaves the slot empty.
-            if (data.mSkills[i] == null)
-                continue;
-
+        for (int i = 0; i < mSkills.Length; i++)
             mSkills[i].Set(Skills.Get(data.mSkills[i].mType));
-        }
     }
 }

@@ -8,7 +8,7 @@ using UnityEngine;
 public class PanelEquipment : Panel
 {
     private Item[] mSlots;
-    // The mark of each slot, by the slot's index in mSlots; null for a slot without one.
+    // The mark of each slot, by the slot's index in mSlots.
     private List<GameObject> mSelected = new List<GameObject>();
 
     public override void Awake()
@@ -18,10 +18,7 @@ public class PanelEquipment : Panel
         mSlots = GetComponentsInChildren<Item>(true);
         mSelected.Clear();
         foreach (Item slot in mSlots)
-        {
-            Transform selected = slot.transform.Find("Selected");
-            mSelected.Add(selected != null ? selected.gameObject : null);
-        }
+            mSelected.Add(slot.transform.Find("Selected").gameObject);
 
         DeselectSlots();
     }
@@ -33,18 +30,12 @@ public class PanelEquipment : Panel
     public void SelectSlot(SlotType type)
     {
         for (int i = 0; i < mSlots.Length; i++)
-        {
-            if (mSelected[i] != null)
-                mSelected[i].SetActive(type != SlotType.None && mSlots[i].Slot == type);
-        }
+            mSelected[i].SetActive(type != SlotType.None && mSlots[i].Slot == type);
     }
 
     public void DeselectSlots()
     {
         foreach (GameObject selected in mSelected)
-        {
-            if (selected != null)
-                selected.SetActive(false);
-        }
+            selected.SetActive(false);
     }
 }

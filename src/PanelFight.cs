@@ -28,11 +28,8 @@ public class PanelFight : Panel
         ShowSilent();
 
         HeroData data = hero.mHero.mData;
-        for (int i = 0; i < mSkillItems.Length && i < data.mSkills.Length; i++)
+        for (int i = 0; i < mSkillItems.Length; i++)
         {
-            if (data.mSkills[i] == null)
-                continue;
-
             mSkillItems[i].Set(Skills.Get(data.mSkills[i].mType));
             // Another hero's cooldowns don't carry over to these skills.
             mSkillItems[i].Reset();

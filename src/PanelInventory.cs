@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -19,19 +20,13 @@ public class PanelInventory : Panel
     public static int SelectedIndex;
 
     [System.NonSerialized]
-    public List<Item> mItems = new List<Item>();
+    public List<Item> mItems;
 
     public override void Awake()
     {
         base.Awake();
 
-        mItems.Clear();
-        foreach (Transform child in transform.Find("Items"))
-        {
-            Item item = child.GetComponent<Item>();
-            if (item != null)
-                mItems.Add(item);
-        }
+        mItems = transform.Find("Items").GetComponentsInChildren<Item>(true).ToList();
     }
 
     /// <summary>
@@ -71,8 +66,6 @@ public class PanelInventory : Panel
             return false;
 
         ItemData data = Content.GetItemData(type);
-        if (data == null)
-            return false;
 
         int room = 0;
         foreach (Item slot in mItems)
@@ -94,8 +87,6 @@ public class PanelInventory : Panel
             return;
 
         ItemData data = Content.GetItemData(type);
-        if (data == null)
-            return;
 
         // Existing stacks first, so the same type does not spread over several slots.
         foreach (Item slot in mItems)

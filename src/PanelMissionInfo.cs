@@ -34,10 +34,6 @@ public class PanelMissionInfo : Panel
         mLocation.text = Language.GetString(TranslateState.MissionLocation, mission.Location);
         mWaves.text = Language.GetString(TranslateState.MissionWaves, mission.Waves.Count);
         mEnemies.text = Language.GetString(TranslateState.MissionEnemiesCount, enemies.Count);
-
-        if (enemies.Count > 0)
-            mLevel.text = Language.GetString(TranslateState.MissionEnemiesLevel, enemies.Min(e => e.Level), enemies.Max(e => e.Level));
-        else
-            mLevel.text = Language.GetString(TranslateState.MissionEnemiesLevel, 0, 0);
+        mLevel.text = Language.GetString(TranslateState.MissionEnemiesLevel, enemies.Min(e => e.Level), enemies.Max(e => e.Level));
     }
 }

@@ -32,12 +32,9 @@ public class PanelQuestion : Panel
         mText.text = text;
 
         mYes.onClick.RemoveAllListeners();
-        if (onYes != null)
-            mYes.onClick.AddListener(onYes);
-
+        mYes.onClick.AddListener(onYes);
         mNo.onClick.RemoveAllListeners();
-        if (onNo != null)
-            mNo.onClick.AddListener(onNo);
+        mNo.onClick.AddListener(onNo);
 
         mIcon.sprite = icon;
         mIcon.gameObject.SetActive(icon != null);

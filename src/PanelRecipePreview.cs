@@ -31,32 +31,20 @@ public class PanelRecipePreview : Panel
 
         for (int i = 0; i < mComponents.Length; i++)
         {
-            CombinationItem part = null;
-            if (combination != null && i < combination.CombinationItem.Length)
-                part = combination.CombinationItem[i];
-
-            if (part == null || part.Type == ItemType.None)
+            if (i < combination.CombinationItem.Length)
+            {
+                // Count is set before Set, whose RefreshCount then shows it.
+                mComponents[i].Count = combination.CombinationItem[i].Count;
+                mComponents[i].Set(Content.GetItemData(combination.CombinationItem[i].Type));
+            }
+            else
             {
                 // Set rather than SetEmpty, since Set also wakes a slot not shown yet.
                 mComponents[i].Set(null);
             }
-            else
-            {
-                // Count is set before Set, whose RefreshCount then shows it.
-                mComponents[i].Count = part.Count;
-                mComponents[i].Set(Content.GetItemData(part.Type));
-            }
         }
 
-        if (combination == null || combination.ResultItem == ItemType.None)
-        {
-            mResult.Set(null);
-        }
-        else
-        {
-            mResult.Count = 1;
-            mResult.Set(Content.GetItemData(combination.ResultItem));
-        }
+        mResult.Set(Content.GetItemData(combination.ResultItem));
 
         // Edge to edge with rect, so the recipe's slot stays visible.
         float offset = (rect.rect.width * rect.lossyScale.x + mRect.rect.width * mRect.lossyScale.x) / 2f;

@@ -23,12 +23,7 @@ public class PanelSkills : Panel
         base.ShowSilent();
 
         HeroData data = Hero.Get(Team.Instance.ActiveHero).mData;
-        for (int i = 0; i < mSkillItems.Length && i < data.mSkills.Length; i++)
-        {
-            if (data.mSkills[i] == null)
-                continue;
-
+        for (int i = 0; i < mSkillItems.Length; i++)
             mSkillItems[i].Set(Skills.Get(data.mSkills[i].mType));
-        }
     }
 }
