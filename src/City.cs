@@ -35,5 +35,9 @@ public class City : MonoBehaviour
     {
         WorldPlayerPrefs.ShowSaved = false;
         GameEventManager.Dispatch(GameEventManager.Event.RequestLoadData);
+
+        // Hero.Init ran in Awake, so every hero in town finds its Hero.
+        foreach (HeroCity hero in FindObjectsOfType<HeroCity>())
+            hero.Set(Hero.Get(hero.Type));
     }
 }

@@ -4,6 +4,10 @@ using UnityEngine;
 
 public class HeroCity : Character 
 {
+    /// <summary>
+    /// Set on the object; City gives the hero its Hero of this type when it starts.
+    /// </summary>
+    public HeroType Type = HeroType.None;
     public Hero mHero;
 
     public override void Awake()

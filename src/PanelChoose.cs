@@ -3,7 +3,7 @@ using UnityEngine.UI;
 /// <summary>
 /// A hero's recruitment card: class, description, prices, mission requirement and skills.
 /// Children: "ClassName", "Description", "PriceGold", "PriceDiamonds", "Require" (each a Text),
-/// and "Skills" holding three SkillRecruitItems (in order).
+/// "Skills" holding three SkillRecruitItems (in order), and "Close" (Button).
 /// </summary>
 public class PanelChoose : Panel
 {
@@ -24,6 +24,10 @@ public class PanelChoose : Panel
         mPriceDiamonds = transform.Find("PriceDiamonds").GetComponent<Text>();
         mRequire = transform.Find("Require").GetComponent<Text>();
         mSkills = transform.Find("Skills").GetComponentsInChildren<SkillRecruitItem>(true);
+
+        Button close = transform.Find("Close").GetComponent<Button>();
+        close.onClick.RemoveAllListeners();
+        close.onClick.AddListener(Hide);
     }
 
     public void Set(Hero hero)
@@ -39,5 +43,14 @@ public class PanelChoose : Panel
 
         for (int i = 0; i < mSkills.Length; i++)
             mSkills[i].Set(Skills.Get(data.mSkills[i].mType));
+    }
+
+    /// <summary>
+    /// The camera followed the tapped hero; closing the card lets it go.
+    /// </summary>
+    public override void Hide()
+    {
+        base.Hide();
+        CameraController.SetNoTarget();
     }
 }

@@ -267,6 +267,7 @@ public static class Scenes
                 UI(skill, "Icon").AddComponent<Image>();
                 skill.AddComponent<SkillRecruitItem>();
             }
+            Button(p, "Close");
         });
         Panel<PanelHuntingSettings>(canvas, p =>
         {

@@ -109,11 +109,9 @@ public class TownTests
     }
 
     [Fact]
-    public void ClickingAHeroFollowsItAndShowsItsCardInTheCurrentLanguage()
+    public void ClickingAHeroFollowsItAndShowsItsCardInTheCurrentLanguageAndClosingLetsTheCameraGo()
     {
-        City(() => Scenes.Character(new GameObject("Hero")).AddComponent<HeroCity>().transform.position = new Vector3(-10, 0, 6));
-        HeroCity hero = Object.FindObjectOfType<HeroCity>();
-        hero.Set(Hero.Get(HeroType.Belilo));
+        HeroCity hero = TownHero(HeroType.Belilo);
         Language.Set(Language.Type.DE);
 
         Click(hero, "Canvas/Button");
@@ -127,6 +125,23 @@ public class TownTests
         Assert.Equal("Wert: 1000", Text(panel, "PriceGold"));
         Assert.Equal("Wert: 6", Text(panel, "PriceDiamonds"));
         Assert.Equal(Language.GetString(TranslateState.MissionRequire) + hero.mHero.mData.BuyReqMissionComplete, Text(panel, "Require"));
+
+        Click(panel, "Close");
+        Assert.False(panel.gameObject.activeSelf);
+        Drag(300, 300, 100, -50);
+        Near(new Vector3(-20, 10, 6), Camera.main.transform.position);
+    }
+
+    // City with a town hero of the given type, as its scene object carries it.
+    static HeroCity TownHero(HeroType type)
+    {
+        City(() =>
+        {
+            HeroCity hero = Scenes.Character(new GameObject("Hero")).AddComponent<HeroCity>();
+            hero.Type = type;
+            hero.transform.position = new Vector3(-10, 0, 6);
+        });
+        return Object.FindObjectOfType<HeroCity>();
     }
 
     static void Near(Vector3 expected, Vector3 actual) => Assert.True(Vector3.Distance(expected, actual) < 0.01f, actual.ToString());
