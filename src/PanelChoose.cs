@@ -3,7 +3,7 @@ using UnityEngine.UI;
 /// <summary>
 /// A hero's recruitment card: class, description, prices, mission requirement and skills.
 /// Children: "ClassName", "Description", "PriceGold", "PriceDiamonds", "Require" (each a Text),
-/// "Skills" holding three SkillRecruitItems (in order), and "Close" (Button).
+/// "Skills" holding three SkillRecruitItems (in order), and "Recruit", "Choose", "Close" (Buttons).
 /// </summary>
 public class PanelChoose : Panel
 {
@@ -13,6 +13,9 @@ public class PanelChoose : Panel
     private Text mPriceDiamonds;
     private Text mRequire;
     private SkillRecruitItem[] mSkills;
+    private Button mRecruit;
+    private Button mChoose;
+    private Hero mHero;
 
     public override void Awake()
     {
@@ -25,6 +28,12 @@ public class PanelChoose : Panel
         mRequire = transform.Find("Require").GetComponent<Text>();
         mSkills = transform.Find("Skills").GetComponentsInChildren<SkillRecruitItem>(true);
 
+        mRecruit = transform.Find("Recruit").GetComponent<Button>();
+        mRecruit.onClick.RemoveAllListeners();
+        mRecruit.onClick.AddListener(onRecruit);
+        mChoose = transform.Find("Choose").GetComponent<Button>();
+        mChoose.onClick.RemoveAllListeners();
+        mChoose.onClick.AddListener(onChoose);
         Button close = transform.Find("Close").GetComponent<Button>();
         close.onClick.RemoveAllListeners();
         close.onClick.AddListener(Hide);
@@ -32,6 +41,7 @@ public class PanelChoose : Panel
 
     public void Set(Hero hero)
     {
+        mHero = hero;
         HeroData data = hero.mData;
 
         mClassName.text = Language.GetString(data.mClassName);
@@ -43,6 +53,11 @@ public class PanelChoose : Panel
 
         for (int i = 0; i < mSkills.Length; i++)
             mSkills[i].Set(Skills.Get(data.mSkills[i].mType));
+
+        // A recruited hero is chosen instead; the active one has nothing more to offer.
+        bool recruited = Player.Instance.Heroes.Contains(data.mType);
+        mRecruit.gameObject.SetActive(!recruited);
+        mChoose.gameObject.SetActive(recruited && Team.Instance.ActiveHero != data.mType);
     }
 
     /// <summary>
@@ -52,5 +67,37 @@ public class PanelChoose : Panel
     {
         base.Hide();
         CameraController.SetNoTarget();
+    }
+
+    private void onRecruit()
+    {
+        PanelQuestion question = ManagerUI.GetPanel<PanelQuestion>();
+        question.Set(Language.GetString(TranslateState.RecruitQuestion), onRecruitYes, question.Hide);
+        question.Show();
+    }
+
+    private void onRecruitYes()
+    {
+        ManagerUI.GetPanel<PanelQuestion>().Hide();
+
+        // Short of the missions or of either price, nothing is taken.
+        HeroData data = mHero.mData;
+        Player player = Player.Instance;
+        if (player.Mission < data.BuyReqMissionComplete || player.Gold < data.mPriceGold || player.Diamonds < data.mPriceDiamonds)
+            return;
+
+        player.Gold -= data.mPriceGold;
+        player.Diamonds -= data.mPriceDiamonds;
+        player.Heroes.Add(data.mType);
+        Set(mHero);
+    }
+
+    /// <summary>
+    /// The chosen hero is the one that fights and whose level and class the equipment checks read.
+    /// </summary>
+    private void onChoose()
+    {
+        Team.Instance.ActiveHero = mHero.mData.mType;
+        Set(mHero);
     }
 }

@@ -18,6 +18,10 @@ public class Player
     public int Crafting;
     public int Farming;
     public List<LicenseType> Licenses = new List<LicenseType>();
+    /// <summary>
+    /// Recruited heroes; a new player has the default active hero.
+    /// </summary>
+    public List<HeroType> Heroes = new List<HeroType> { HeroType.Falgrim };
 
     /// <summary>
     /// The active scene's name, "City" or "World".

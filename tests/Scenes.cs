@@ -267,6 +267,8 @@ public static class Scenes
                 UI(skill, "Icon").AddComponent<Image>();
                 skill.AddComponent<SkillRecruitItem>();
             }
+            Text(Button(p, "Recruit").gameObject, "Text").gameObject.AddComponent<Translation>().Key = TranslateState.RecruitText;
+            Button(p, "Choose");
             Button(p, "Close");
         });
         Panel<PanelHuntingSettings>(canvas, p =>

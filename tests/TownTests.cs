@@ -125,6 +125,7 @@ public class TownTests
         Assert.Equal("Wert: 1000", Text(panel, "PriceGold"));
         Assert.Equal("Wert: 6", Text(panel, "PriceDiamonds"));
         Assert.Equal(Language.GetString(TranslateState.MissionRequire) + hero.mHero.mData.BuyReqMissionComplete, Text(panel, "Require"));
+        Assert.Equal("Rekrutiere!", Text(panel, "Recruit/Text"));
 
         Click(panel, "Close");
         Assert.False(panel.gameObject.activeSelf);
@@ -142,6 +143,29 @@ public class TownTests
             hero.transform.position = new Vector3(-10, 0, 6);
         });
         return Object.FindObjectOfType<HeroCity>();
+    }
+
+    [Fact]
+    public void AHeroIsRecruitedAfterItsMissionsForItsPricesThenChosen()
+    {
+        Click(TownHero(HeroType.Belilo), "Canvas/Button");
+        Player p = Player.Instance;
+        Assert.Equal(new[] { HeroType.Falgrim }, p.Heroes);
+        p.Gold = 1000;
+        p.Diamonds = 6;
+        p.Mission = 2;
+        PanelChoose card = Panel<PanelChoose>();
+        Click(card, "Recruit");
+        Assert.Equal(Language.GetString(TranslateState.RecruitQuestion), Text(Panel<PanelQuestion>(), "Text"));
+        Click(Panel<PanelQuestion>(), "Yes");
+        Assert.Equal((1000, 6), (p.Gold, p.Diamonds));
+        p.Mission = 3;
+        Click(card, "Recruit");
+        Click(Panel<PanelQuestion>(), "Yes");
+        Assert.Equal((0, 0), (p.Gold, p.Diamonds));
+        Assert.Equal(new[] { HeroType.Falgrim, HeroType.Belilo }, p.Heroes);
+        Click(card, "Choose");
+        Assert.Equal(HeroType.Belilo, Team.Instance.ActiveHero);
     }
 
     static void Near(Vector3 expected, Vector3 actual) => Assert.True(Vector3.Distance(expected, actual) < 0.01f, actual.ToString());
