@@ -4,7 +4,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Details of an item or a skill, shown beside the slot that was clicked.
 /// Children: "Type", "Use", "Count" (each a Text), "Farming" and "Cooldown" (marks of an item),
-/// "Upgrade" (a skill's upgrade, with a Text on it or below it for the price) and "DropChance"
+/// "Upgrade" (a skill's upgrade Button, with a Text on it or below it for the price) and "DropChance"
 /// (with a Text on it or below it).
 /// </summary>
 public class PanelPreview : Panel
@@ -16,6 +16,7 @@ public class PanelPreview : Panel
     private GameObject mCooldown;
     private GameObject mUpgrade;
     private Text mUpgradePrice;
+    private ISkill mSkill;
     private GameObject mDropChance;
     private Text mDropChanceText;
 
@@ -30,6 +31,9 @@ public class PanelPreview : Panel
         mCooldown = transform.Find("Cooldown").gameObject;
         mUpgrade = transform.Find("Upgrade").gameObject;
         mUpgradePrice = mUpgrade.GetComponentInChildren<Text>(true);
+        Button upgrade = mUpgrade.GetComponent<Button>();
+        upgrade.onClick.RemoveAllListeners();
+        upgrade.onClick.AddListener(onUpgrade);
         mDropChance = transform.Find("DropChance").gameObject;
         mDropChanceText = mDropChance.GetComponentInChildren<Text>(true);
     }
@@ -60,6 +64,7 @@ public class PanelPreview : Panel
     public void Set(RectTransform rect, ISkill skill, bool upgrade, bool recruit)
     {
         SkillData data = skill.data;
+        mSkill = skill;
 
         mType.text = Language.GetString(data.mName);
         mUse.text = Language.GetString(data.mDescription, data.Value);
@@ -78,6 +83,22 @@ public class PanelPreview : Panel
         mDropChance.SetActive(false);
 
         PlaceBeside(rect);
+    }
+
+    /// <summary>
+    /// Buys the next rank with gold; the skill shop then shows it. Too little gold changes nothing.
+    /// </summary>
+    private void onUpgrade()
+    {
+        int price = mSkill.data.GetUpgradeGoldCost(mSkill.data.mType, mSkill.Level);
+        if (Player.Instance.Gold < price)
+            return;
+
+        Player.Instance.Gold -= price;
+        ((Skill)mSkill).Level++;
+        // The shop fills its buttons when shown, so this shows the new rank.
+        ManagerUI.GetPanel<PanelSkills>().ShowSilent();
+        Hide();
     }
 
     /// <summary>

@@ -217,7 +217,7 @@ public class FightTests : System.IDisposable
     }
 
     [Fact]
-    public void SkillShopShowsRanksAndPreviewsOrTheTopRankNote()
+    public void SkillShopShowsRanksAndPreviewsThatUpgradeForGoldOrTheTopRankNote()
     {
         Scenes.Reset();
         Scenes.StartCity(() => Scenes.Canvas());
@@ -235,6 +235,13 @@ public class FightTests : System.IDisposable
         Click(items[0]);
         Assert.True(preview.gameObject.activeSelf);
         Assert.Equal(new[] { "Ranga: 2", "Wartość: 400" }, new[] { "Count", "Upgrade" }.Select(n => preview.transform.Find(n).GetComponent<Text>().text));
+        Player.Instance.Gold = 399;
+        Click(preview.transform.Find("Upgrade"));
+        Assert.Equal(1, Skills.Get(SkillState.WarriorHit).Level);
+        Player.Instance.Gold = 400;
+        Click(preview.transform.Find("Upgrade"));
+        Assert.Equal(0, Player.Instance.Gold);
+        Assert.Equal("Ranga: 3", items[0].transform.Find("Text").GetComponent<Text>().text);
 
         Click(items[2]);
         Assert.False(preview.gameObject.activeSelf);

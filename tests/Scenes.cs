@@ -229,7 +229,7 @@ public static class Scenes
             Text(p, "Count");
             UI(p, "Farming");
             UI(p, "Cooldown");
-            Text(p, "Upgrade");
+            Text(p, "Upgrade").gameObject.AddComponent<Button>();
             Text(p, "DropChance");
         });
         Panel<PanelRecipePreview>(canvas, p =>
