@@ -282,6 +282,7 @@ public static class Scenes
         {
             Text(p, "Text");
             Text(p, "Price");
+            Button(p, "Buy");
         });
         Panel<PanelMissionInfo>(canvas, p =>
         {

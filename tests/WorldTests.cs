@@ -138,7 +138,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void HuntsNeedTheirLicenceExceptDragons()
+    public void HuntsNeedTheirLicenceExceptDragonsAndItIsBoughtForGold()
     {
         World(p => p.Licenses.Add(LicenseType.Goblin));
         Transform goblin = Find("CanvasHunting/Goblin"), skeleton = Find("CanvasHunting/Skeleton");
@@ -159,8 +159,17 @@ public class WorldTests
         Assert.True(licence.gameObject.activeSelf);
         Assert.Equal(Language.GetString(TranslateState.InfoHuntingLicense, "Skeleton"), Text(licence, "Text"));
         Assert.Equal(Language.GetString(TranslateState.Price, 1500), Text(licence, "Price"));
+        Player.Instance.Gold = 1499;
+        Click(licence, "Buy");
+        Assert.Equal(Language.GetString(TranslateState.QuestionLicenceBuy), Text(Panel<PanelQuestion>(), "Text"));
+        Click(Panel<PanelQuestion>(), "Yes");
         Assert.False(Player.HasLicense(LicenseType.Skeleton));
-        licence.Hide();
+        Player.Instance.Gold = 1500;
+        Click(licence, "Buy");
+        Click(Panel<PanelQuestion>(), "Yes");
+        Assert.Equal(0, Player.Instance.Gold);
+        Assert.False(licence.gameObject.activeSelf);
+        Assert.Equal("CircleGreen", skeleton.GetComponent<Image>().sprite.name);
 
         Click(Find("CanvasHunting/DragonFire"));
         Assert.True(settings.gameObject.activeSelf);
