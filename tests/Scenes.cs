@@ -229,7 +229,7 @@ public static class Scenes
             Text(p, "Count");
             UI(p, "Farming");
             UI(p, "Cooldown");
-            Text(p, "Upgrade");
+            Text(p, "Upgrade").gameObject.AddComponent<Button>();
             Text(p, "DropChance");
         });
         Panel<PanelRecipePreview>(canvas, p =>
@@ -267,6 +267,9 @@ public static class Scenes
                 UI(skill, "Icon").AddComponent<Image>();
                 skill.AddComponent<SkillRecruitItem>();
             }
+            Text(Button(p, "Recruit").gameObject, "Text").gameObject.AddComponent<Translation>().Key = TranslateState.RecruitText;
+            Button(p, "Choose");
+            Button(p, "Close");
         });
         Panel<PanelHuntingSettings>(canvas, p =>
         {
@@ -279,6 +282,7 @@ public static class Scenes
         {
             Text(p, "Text");
             Text(p, "Price");
+            Button(p, "Buy");
         });
         Panel<PanelMissionInfo>(canvas, p =>
         {
