@@ -7,7 +7,8 @@ using UnityEngine;
 /// </summary>
 public class PanelEquipment : Panel
 {
-    private Item[] mSlots;
+    [System.NonSerialized]
+    public Item[] mSlots;
     // The mark of each slot, by the slot's index in mSlots.
     private List<GameObject> mSelected = new List<GameObject>();
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Lives on the @GameData prefab, kept across scenes. Restores the saved game when City asks for
@@ -18,17 +19,28 @@ public class WorldPlayerPrefs : MonoBehaviour
         public Player Player;
         public List<SerializableFarmGround> Farm;
         public List<AlchemyPanelSave.ItemSlot> Alchemy;
+        public List<AlchemyPanelSave.ItemSlot> Inventory;
+        public List<AlchemyPanelSave.ItemSlot> Equipment;
+        public HeroType ActiveHero = HeroType.Falgrim;
+        // Skill levels in the order of Skills.mSkills.
+        public List<int> Skills;
     }
+
+    // The cauldron panel LoadWorld restored; a panel of another scene was never filled, so it is
+    // not saved over the cauldron.
+    private static PanelAlchemy mAlchemy;
 
     void Awake()
     {
         DontDestroyOnLoad(this);
         GameEventManager.AddListener(GameEventManager.Event.RequestLoadData, LoadWorld);
+        SceneManager.sceneLoaded += LoadItems;
     }
 
     void OnDestroy()
     {
         GameEventManager.RemoveListener(GameEventManager.Event.RequestLoadData, LoadWorld);
+        SceneManager.sceneLoaded -= LoadItems;
     }
 
     void OnApplicationPause(bool pause)
@@ -44,6 +56,7 @@ public class WorldPlayerPrefs : MonoBehaviour
 
     void LoadWorld()
     {
+        mAlchemy = ManagerUI.GetPanel<PanelAlchemy>();
         if (!PlayerPrefs.HasKey(SaveKey))
         {
             Player.Instance = new Player();
@@ -61,6 +74,9 @@ public class WorldPlayerPrefs : MonoBehaviour
             Farm.Instance.SetLoadedFarmGrounds(data.Farm);
         if (ManagerUI.GetPanel<PanelAlchemy>() != null && data.Alchemy != null)
             AlchemyPanelSave.Instance.SetLoadedAlchemyPanel(data.Alchemy);
+        Team.Instance.ActiveHero = data.ActiveHero;
+        for (int i = 0; data.Skills != null && i < data.Skills.Count; i++)
+            ((Skill)global::Skills.mSkills[i]).Level = data.Skills[i];
         if (ManagerUI.instance != null)
             Language.Set(Player.Instance.LanguageType);
         Debug.Log("Saved game loaded.");
@@ -75,14 +91,63 @@ public class WorldPlayerPrefs : MonoBehaviour
             Farm.Instance.PrepareToSave();
             data.Farm = Farm.Instance.SerializableFarmGround;
         }
-        if (ManagerUI.GetPanel<PanelAlchemy>() != null)
+        if (mAlchemy != null)
         {
             AlchemyPanelSave.Instance.PrepareToSave();
             data.Alchemy = AlchemyPanelSave.Instance.List;
         }
+        // Every scene's inventory holds the saved items, so what it shows now is what is saved.
+        if (ManagerUI.GetPanel<PanelInventory>() != null)
+            data.Inventory = SaveSlots(ManagerUI.GetPanel<PanelInventory>().mItems);
+        if (ManagerUI.GetPanel<PanelEquipment>() != null)
+            data.Equipment = SaveSlots(ManagerUI.GetPanel<PanelEquipment>().mSlots);
+        data.ActiveHero = Team.Instance.ActiveHero;
+        data.Skills = global::Skills.mSkills.ConvertAll(s => s.Level);
 
         PlayerPrefs.SetString(SaveKey, JsonUtility.ToJson(data));
         PlayerPrefs.Save();
         Debug.Log("Game saved.");
+    }
+
+    /// <summary>
+    /// Each scene shows the saved items, as the scene left before saved them.
+    /// </summary>
+    void LoadItems(Scene scene, LoadSceneMode mode)
+    {
+        if (!PlayerPrefs.HasKey(SaveKey))
+            return;
+
+        SaveData data = JsonUtility.FromJson<SaveData>(PlayerPrefs.GetString(SaveKey));
+        if (ManagerUI.GetPanel<PanelInventory>() != null)
+            LoadSlots(ManagerUI.GetPanel<PanelInventory>().mItems, data.Inventory);
+        if (ManagerUI.GetPanel<PanelEquipment>() != null)
+            LoadSlots(ManagerUI.GetPanel<PanelEquipment>().mSlots, data.Equipment);
+    }
+
+    /// <summary>
+    /// The filled slots by their index in the panel.
+    /// </summary>
+    static List<AlchemyPanelSave.ItemSlot> SaveSlots(IList<Item> slots)
+    {
+        List<AlchemyPanelSave.ItemSlot> saved = new List<AlchemyPanelSave.ItemSlot>();
+        for (int i = 0; i < slots.Count; i++)
+        {
+            if (slots[i].Data != null)
+                saved.Add(new AlchemyPanelSave.ItemSlot() { ID = i, ItemType = slots[i].Data.Type, Count = slots[i].Count });
+        }
+        return saved;
+    }
+
+    static void LoadSlots(IList<Item> slots, List<AlchemyPanelSave.ItemSlot> saved)
+    {
+        if (saved == null)
+            return;
+
+        foreach (AlchemyPanelSave.ItemSlot slot in saved)
+        {
+            // Count is set before Set, whose RefreshCount then shows it.
+            slots[slot.ID].Count = slot.Count;
+            slots[slot.ID].Set(Content.GetItemData(slot.ItemType));
+        }
     }
 }

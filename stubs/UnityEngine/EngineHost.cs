@@ -133,6 +133,7 @@ namespace UnityEngine
             {
                 Lifecycle.EndBuild();
             }
+            SceneManagement.SceneManager.RaiseLoaded(name);
         }
 
         public static void SetPointer(Vector3 screen, bool down)
