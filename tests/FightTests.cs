@@ -49,6 +49,22 @@ public class FightTests : System.IDisposable
         Language.Set(Language.Type.PL);
     }
 
+    /// <summary>
+    /// The Fight scene after City ran once, about a mission as its start button leaves it; an
+    /// empty World waits after it.
+    /// </summary>
+    static void StartFight(int mission)
+    {
+        Scenes.Reset();
+        Scenes.StartCity();
+        EngineHost.AddScene("World", () => { });
+        Fight.Mission = Mission.GetMission(mission);
+        Fight.Waves = Fight.Mission.Waves;
+        SceneManager.LoadScene("Fight");
+        // The hero comes on the first frame and starts on the next.
+        EngineHost.Run(0.05f);
+    }
+
     static float Health(Character c)
     {
         return c.mCharacterBar.mHealth.value;
@@ -316,5 +332,49 @@ public class FightTests : System.IDisposable
         goblin.SetDamage(10, mHero);
         Assert.Equal(labels, Labels().Length);
         Assert.Equal(0, Health(goblin));
+    }
+
+    [Fact]
+    public void WavesComeInTurnAndAWonMissionGivesItsDropsAndLeads()
+    {
+        StartFight(1);
+        Player.Instance.Mission = 1;
+        HeroData.Get(HeroType.Falgrim).BaseHitChance = 100;
+        ItemDrop[] drops = Content.DropData.GetItems(EnemyType.Goblin);
+        drops[0].DropChance = 100;
+        drops[1].DropChance = 0;
+        Text wave = GameObject.Find("Canvas/WaveInfo").GetComponent<Text>();
+        Assert.Equal("1/2", wave.text);
+        Assert.Equal(new[] { 1, 2 }, Object.FindObjectsOfType<Enemy>().Select(e => e.Level));
+
+        PanelInfo info = ManagerUI.GetPanel<PanelInfo>();
+        for (int i = 0; i < 200 && !info.gameObject.activeSelf; i++)
+        {
+            string shown = wave.text;
+            Click(SkillButtons()[0]);
+            EngineHost.Run(0.25f);
+            // The next wave comes once the last one is dead.
+            if (wave.text != shown)
+                Assert.Single(Object.FindObjectsOfType<Enemy>(), e => e.IsAlive);
+        }
+        Assert.Equal("2/2", wave.text);
+        Assert.Equal(2, Player.Instance.Mission);
+        Assert.Contains("\"Mission\":2", PlayerPrefs.GetString("World"));
+        Assert.Equal(Language.GetString(TranslateState.Win), info.transform.Find("Text").GetComponent<Text>().text);
+        Item slot = ManagerUI.GetPanel<PanelInventory>().mItems[0];
+        Assert.Equal(ItemType.OrcSkin, slot.Data.Type);
+        Assert.Equal(3, slot.Count);
+        Assert.Null(ManagerUI.GetPanel<PanelInventory>().mItems[1].Data);
+
+        Click(info.transform.Find("Close"));
+        EngineHost.Run(1.1f);
+        Assert.Equal("World", Player.CurrentScene);
+
+        // Lost: nothing given, back to the map too.
+        StartFight(1);
+        Fight.SelectedHero.SetDamage(1000, Object.FindObjectOfType<Enemy>());
+        EngineHost.Run(1.1f);
+        Assert.Equal("World", Player.CurrentScene);
+        Assert.Equal(0, Player.Instance.Mission);
     }
 }

@@ -57,6 +57,24 @@ public static class Scenes
         AddEnemyPrefab(EnemyType.Skeleton, 150, 14, 2);
         AddEnemyPrefab(EnemyType.SkeletonMage, 120, 20, 3);
         AddEnemyPrefab(EnemyType.OrcWarriorBoss, 600, 30, 2);
+        foreach (HeroType hero in Enum.GetValues(typeof(HeroType)))
+            EngineHost.AddPrefab("Objects/Hero/" + hero, go => Character(go).AddComponent<FightHero>());
+        EngineHost.AddScene("Fight", () =>
+        {
+            new GameObject("Ground").AddComponent<BoxCollider>().size = new Vector3(40, 0, 40);
+            MainCamera();
+            Text(Canvas(), "WaveInfo").gameObject.AddComponent<WaveInfo>();
+            Fade(new GameObject("UI"));
+            new GameObject("Fight").AddComponent<Fight>();
+        });
+    }
+
+    /// <summary>
+    /// The black screen a scene opens and closes with.
+    /// </summary>
+    public static void Fade(GameObject parent)
+    {
+        UI(parent, "Fade").AddComponent<Image>().gameObject.AddComponent<FadeInOutScreen>();
     }
 
     static void AddEnemyPrefab(EnemyType type, float health, float damage, float waitTime)
