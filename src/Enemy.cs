@@ -1,18 +1,24 @@
 using System.Collections;
+using NodeCanvas.Framework;
+using UnityEngine;
 using UnityEngine.AI;
 
 /// <summary>
-/// An enemy prefab under Resources/Objects/Enemy, named after its EnemyType. How it fights is its
-/// NodeCanvas graph, which reads Damage and WaitTime from its Blackboard.
+/// An enemy prefab under Resources/Objects/Enemy, named after its EnemyType. It goes for the
+/// fighting hero with the Damage and WaitTime of its NodeCanvas Blackboard.
 /// </summary>
 public class Enemy : Character
 {
     public float Health = 100;
+    public float AttackRange = 1.5f;
+
+    private Blackboard mBlackboard;
 
     public override void Awake()
     {
         base.Awake();
         NavMeshAgent = GetComponent<NavMeshAgent>();
+        mBlackboard = GetComponent<Blackboard>();
     }
 
     public override void Start()
@@ -22,11 +28,29 @@ public class Enemy : Character
         mCharacterBar.mHealth.maxValue = health;
         mCharacterBar.mHealth.value = health;
         mCharacterBar.SetLevel(Level);
+        SetTarget(Fight.SelectedHero);
     }
 
+    /// <summary>
+    /// Walks into reach, then hits every WaitTime seconds for Damage + Level * 1.5, as BalanceUtil
+    /// reckons an enemy's damage, until the target dies.
+    /// </summary>
     protected override IEnumerator NormalMeleeAttack()
     {
-        yield break;
+        while (Target != null && Target.IsAlive)
+        {
+            if (TargetDistance > AttackRange)
+            {
+                MoveTo(Target.transform.position);
+                yield return null;
+                continue;
+            }
+
+            MoveTo(transform.position);
+            LookAtTarget(Target.transform.position, 1);
+            Target.SetDamage(mBlackboard.GetValue<float>("Damage") + Level * 1.5f, this);
+            yield return new WaitForSeconds(mBlackboard.GetValue<float>("WaitTime"));
+        }
     }
 
     protected override IEnumerator NormalCasterAttack()
@@ -36,6 +60,12 @@ public class Enemy : Character
 
     public override void SetTarget(Character target)
     {
+        StopAutoAttack();
         Target = target;
+        if (target == null)
+            return;
+
+        mAutoAttack = NormalMeleeAttack();
+        StartCoroutine(mAutoAttack);
     }
 }

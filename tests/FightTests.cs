@@ -46,6 +46,12 @@ public class FightTests : System.IDisposable
         });
         SceneManager.LoadScene("World");
         EngineHost.Step();
+        // These look at the hero's side: the goblins stand still.
+        foreach (Enemy enemy in mEnemies)
+        {
+            enemy.SetTarget(null);
+            enemy.NavMeshAgent.ResetPath();
+        }
         Language.Set(Language.Type.PL);
     }
 
@@ -332,6 +338,28 @@ public class FightTests : System.IDisposable
         goblin.SetDamage(10, mHero);
         Assert.Equal(labels, Labels().Length);
         Assert.Equal(0, Health(goblin));
+    }
+
+    [Fact]
+    public void EnemiesWalkUpAndHitTheHeroUntilEitherDies()
+    {
+        StartFight(0);
+        FightHero hero = Fight.SelectedHero;
+        Enemy[] goblins = Object.FindObjectsOfType<Enemy>();
+        EngineHost.Run(2);
+        float max = hero.mCharacterBar.mHealth.maxValue;
+        // Damage 10 plus 1.5 for level 1, every 2 s from each goblin.
+        Assert.Equal(new[] { "-11", "-11" }, Labels());
+        Assert.Equal(max - 22, Health(hero));
+        Assert.InRange(Vector3.Distance(goblins[0].transform.position, hero.transform.position), 1.4f, 1.5f);
+
+        goblins[0].SetDamage(1000, hero);
+        EngineHost.Run(2);
+        Assert.Equal(max - 33, Health(hero));
+        hero.mCharacterBar.mHealth.value = 5;
+        EngineHost.Run(2);
+        Assert.False(hero.IsAlive);
+        Assert.Null(goblins[1].Target);
     }
 
     [Fact]
