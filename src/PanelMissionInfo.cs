@@ -1,9 +1,10 @@
 using System.Linq;
 using UnityEngine.UI;
+using UnityEngine.SceneManagement;
 
 /// <summary>
-/// A mission's summary on the world map.
-/// Children: "Number", "Location", "Waves", "Enemies", "Level" (each a Text).
+/// A mission's summary on the world map, and the button that starts it.
+/// Children: "Number", "Location", "Waves", "Enemies", "Level" (each a Text), "Start" (Button).
 /// </summary>
 public class PanelMissionInfo : Panel
 {
@@ -12,6 +13,7 @@ public class PanelMissionInfo : Panel
     private Text mWaves;
     private Text mEnemies;
     private Text mLevel;
+    private Mission mMission;
 
     public override void Awake()
     {
@@ -22,10 +24,15 @@ public class PanelMissionInfo : Panel
         mWaves = transform.Find("Waves").GetComponent<Text>();
         mEnemies = transform.Find("Enemies").GetComponent<Text>();
         mLevel = transform.Find("Level").GetComponent<Text>();
+
+        Button start = transform.Find("Start").GetComponent<Button>();
+        start.onClick.RemoveAllListeners();
+        start.onClick.AddListener(onStart);
     }
 
     public void Set(Mission mission)
     {
+        mMission = mission;
         var enemies = mission.Waves.SelectMany(w => w.Enemies).ToList();
 
         // IDs are 0-based; players count missions from 1.
@@ -35,5 +42,15 @@ public class PanelMissionInfo : Panel
         mWaves.text = Language.GetString(TranslateState.MissionWaves, mission.Waves.Count);
         mEnemies.text = Language.GetString(TranslateState.MissionEnemiesCount, enemies.Count);
         mLevel.text = Language.GetString(TranslateState.MissionEnemiesLevel, enemies.Min(e => e.Level), enemies.Max(e => e.Level));
+    }
+
+    /// <summary>
+    /// Only the current and done missions open this panel, so any shown can be fought.
+    /// </summary>
+    private void onStart()
+    {
+        Fight.Mission = mMission;
+        Fight.Waves = mMission.Waves;
+        FadeInOutScreen.Instance.TweenToBlack(() => SceneManager.LoadScene("Fight"));
     }
 }

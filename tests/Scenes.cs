@@ -302,6 +302,7 @@ public static class Scenes
         {
             foreach (string name in new[] { "Number", "Location", "Waves", "Enemies", "Level" })
                 Text(p, name);
+            Button(p, "Start");
         });
         Panel<PanelFight>(canvas, p =>
         {

@@ -206,4 +206,19 @@ public class WorldTests
         ads.TestClose();
         Assert.Equal("HideAD", ad.CurrentState);
     }
+
+    [Fact]
+    public void StartingAMissionFadesToBlackIntoItsFight()
+    {
+        World(p => p.Mission = 1);
+        EngineHost.Run(1.1f);
+        Click(Find("CanvasWorldMissions/Missions/Mission0/Button"));
+        Click(Panel<PanelMissionInfo>(), "Start");
+        EngineHost.Run(0.5f);
+        Assert.Equal("World", Player.CurrentScene);
+        EngineHost.Run(0.6f);
+        Assert.Equal("Fight", Player.CurrentScene);
+        Assert.Same(Mission.GetMission(0), Fight.Mission);
+        Assert.Equal(2, Object.FindObjectsOfType<Enemy>().Length);
+    }
 }
