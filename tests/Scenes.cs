@@ -291,7 +291,9 @@ public static class Scenes
             Text(p, "Description");
             UI(p, "Map").AddComponent<Image>();
             UI(p, "Enemy").AddComponent<Image>();
-            UI(p, "Count");
+            Text(Button(p, "Count").gameObject, "Text");
+            Slots(p, "Drops", 3, -200);
+            Button(p, "Start");
         });
         Panel<PanelLicenceBuy>(canvas, p =>
         {

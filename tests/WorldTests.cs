@@ -221,4 +221,28 @@ public class WorldTests
         Assert.Same(Mission.GetMission(0), Fight.Mission);
         Assert.Equal(2, Object.FindObjectsOfType<Enemy>().Length);
     }
+
+    [Fact]
+    public void HuntSettingsListTheDropsCountTheEnemiesAndStartTheHunt()
+    {
+        World(p => p.Licenses.Add(LicenseType.Goblin));
+        EngineHost.Run(1.1f);
+        Click(Find("CanvasHunting/Goblin"));
+        PanelHuntingSettings settings = Panel<PanelHuntingSettings>();
+        Item[] drops = settings.transform.Find("Drops").GetComponentsInChildren<Item>();
+        Assert.Equal(new[] { ItemType.OrcSkin, ItemType.CornSeeds }, drops.Select(d => d.Data.Type));
+        Click(drops[1]);
+        Assert.Equal(Language.GetString(TranslateState.DropChance) + " 50%", Text(Panel<PanelPreview>(), "DropChance"));
+
+        Assert.Equal("1", Text(settings, "Count/Text"));
+        // 2, 3, 4, 5, then 1 and 2 again.
+        for (int i = 0; i < 6; i++)
+            Click(settings, "Count");
+        Assert.Equal("2", Text(settings, "Count/Text"));
+        Click(settings, "Start");
+        EngineHost.Run(1.1f);
+        Assert.Equal("Fight", Player.CurrentScene);
+        Assert.Null(Fight.Mission);
+        Assert.Equal(2, Object.FindObjectsOfType<Enemy>().Count(e => e.Level == 1));
+    }
 }
