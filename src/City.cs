@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public class City : MonoBehaviour
 {
@@ -35,5 +36,14 @@ public class City : MonoBehaviour
     {
         WorldPlayerPrefs.ShowSaved = false;
         GameEventManager.Dispatch(GameEventManager.Event.RequestLoadData);
+    }
+
+    /// <summary>
+    /// The way to the World map, the counterpart of the map's back button.
+    /// </summary>
+    public void onWorld()
+    {
+        WorldPlayerPrefs.SaveWorld();
+        FadeInOutScreen.Instance.TweenToBlack(() => SceneManager.LoadScene("World"));
     }
 }

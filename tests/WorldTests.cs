@@ -245,4 +245,27 @@ public class WorldTests
         Assert.Null(Fight.Mission);
         Assert.Equal(2, Object.FindObjectsOfType<Enemy>().Count(e => e.Level == 1));
     }
+
+    [Fact]
+    public void CityButtonSavesFadesToBlackThenLoadsTheMap()
+    {
+        Scenes.Reset();
+        EngineHost.AddScene("World", () => { });
+        Button map = null;
+        Scenes.StartCity(() =>
+        {
+            GameObject ui = new GameObject("UI");
+            Scenes.Fade(ui);
+            map = Scenes.Button(ui, "World");
+            map.onClick.AddListener(GameObject.Find("City").GetComponent<City>().onWorld);
+        });
+        EngineHost.Run(1.1f);
+        Player.Instance.Gold = 5;
+        Click(map);
+        Assert.Contains("\"Gold\":5", PlayerPrefs.GetString("World"));
+        EngineHost.Run(0.5f);
+        Assert.Equal("City", Player.CurrentScene);
+        EngineHost.Run(0.6f);
+        Assert.Equal("World", Player.CurrentScene);
+    }
 }
