@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public class City : MonoBehaviour
 {
@@ -39,5 +40,14 @@ public class City : MonoBehaviour
         // Hero.Init ran in Awake, so every hero in town finds its Hero.
         foreach (HeroCity hero in FindObjectsOfType<HeroCity>())
             hero.Set(Hero.Get(hero.Type));
+    }
+
+    /// <summary>
+    /// The way to the World map, the counterpart of the map's back button.
+    /// </summary>
+    public void onWorld()
+    {
+        WorldPlayerPrefs.SaveWorld();
+        FadeInOutScreen.Instance.TweenToBlack(() => SceneManager.LoadScene("World"));
     }
 }

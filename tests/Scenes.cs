@@ -57,6 +57,24 @@ public static class Scenes
         AddEnemyPrefab(EnemyType.Skeleton, 150, 14, 2);
         AddEnemyPrefab(EnemyType.SkeletonMage, 120, 20, 3);
         AddEnemyPrefab(EnemyType.OrcWarriorBoss, 600, 30, 2);
+        foreach (HeroType hero in Enum.GetValues(typeof(HeroType)))
+            EngineHost.AddPrefab("Objects/Hero/" + hero, go => Character(go).AddComponent<FightHero>());
+        EngineHost.AddScene("Fight", () =>
+        {
+            new GameObject("Ground").AddComponent<BoxCollider>().size = new Vector3(40, 0, 40);
+            MainCamera();
+            Text(Canvas(), "WaveInfo").gameObject.AddComponent<WaveInfo>();
+            Fade(new GameObject("UI"));
+            new GameObject("Fight").AddComponent<Fight>();
+        });
+    }
+
+    /// <summary>
+    /// The black screen a scene opens and closes with.
+    /// </summary>
+    public static void Fade(GameObject parent)
+    {
+        UI(parent, "Fade").AddComponent<Image>().gameObject.AddComponent<FadeInOutScreen>();
     }
 
     static void AddEnemyPrefab(EnemyType type, float health, float damage, float waitTime)
@@ -276,7 +294,9 @@ public static class Scenes
             Text(p, "Description");
             UI(p, "Map").AddComponent<Image>();
             UI(p, "Enemy").AddComponent<Image>();
-            UI(p, "Count");
+            Text(Button(p, "Count").gameObject, "Text");
+            Slots(p, "Drops", 3, -200);
+            Button(p, "Start");
         });
         Panel<PanelLicenceBuy>(canvas, p =>
         {
@@ -288,6 +308,7 @@ public static class Scenes
         {
             foreach (string name in new[] { "Number", "Location", "Waves", "Enemies", "Level" })
                 Text(p, name);
+            Button(p, "Start");
         });
         Panel<PanelFight>(canvas, p =>
         {
