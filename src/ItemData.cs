@@ -11,6 +11,7 @@ public class ItemData
     public TranslateState Use = TranslateState.None;
     public SlotType Slot = SlotType.None;
     public int ReqLevel;
+    public int Price;
     public HeroClassUseItemGroupType HeroUseClassType = HeroClassUseItemGroupType.None;
     public bool Stackable;
     public bool VisibleInItemShop;

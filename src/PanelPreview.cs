@@ -5,7 +5,7 @@ using UnityEngine.UI;
 /// Details of an item or a skill, shown beside the slot that was clicked.
 /// Children: "Type", "Use", "Count" (each a Text), "Farming" and "Cooldown" (marks of an item),
 /// "Upgrade" (a skill's upgrade, with a Text on it or below it for the price) and "DropChance"
-/// (with a Text on it or below it).
+/// (with a Text on it or below it), "Price" (Text) and "UseButton" (Button).
 /// </summary>
 public class PanelPreview : Panel
 {
@@ -18,6 +18,8 @@ public class PanelPreview : Panel
     private Text mUpgradePrice;
     private GameObject mDropChance;
     private Text mDropChanceText;
+    private Text mPrice;
+    private GameObject mUseButton;
 
     public override void Awake()
     {
@@ -32,11 +34,18 @@ public class PanelPreview : Panel
         mUpgradePrice = mUpgrade.GetComponentInChildren<Text>(true);
         mDropChance = transform.Find("DropChance").gameObject;
         mDropChanceText = mDropChance.GetComponentInChildren<Text>(true);
+        mPrice = transform.Find("Price").GetComponent<Text>();
+
+        Button use = transform.Find("UseButton").GetComponent<Button>();
+        use.onClick.RemoveAllListeners();
+        use.onClick.AddListener(onUse);
+        mUseButton = use.gameObject;
     }
 
     /// <summary>
     /// An item: its type and use, how many the slot holds, and whether it can be planted or is
     /// cooling down. The drop chance is left to SetDropChanceTextActive, which callers set first.
+    /// Seeds and elixirs in the inventory get the Use button, as ItemAction.Use acts on those only.
     /// </summary>
     public void Set(RectTransform rect, ItemData data, bool farmingUse, bool cooldown, int count)
     {
@@ -49,6 +58,11 @@ public class PanelPreview : Panel
         mFarming.SetActive(farmingUse);
         mCooldown.SetActive(cooldown);
         mUpgrade.SetActive(false);
+
+        mPrice.gameObject.SetActive(true);
+        mPrice.text = Language.GetString(TranslateState.Price, data.Price);
+        mUseButton.SetActive(rect.IsChildOf(ManagerUI.GetPanel<PanelInventory>().transform) &&
+            (data.TypeName == TranslateState.TypeSeeds || data.TypeName == TranslateState.TypeElixir));
 
         PlaceBeside(rect);
     }
@@ -76,6 +90,8 @@ public class PanelPreview : Panel
         mFarming.SetActive(false);
         mCooldown.SetActive(false);
         mDropChance.SetActive(false);
+        mPrice.gameObject.SetActive(false);
+        mUseButton.SetActive(false);
 
         PlaceBeside(rect);
     }
@@ -91,6 +107,19 @@ public class PanelPreview : Panel
     public void SetDropChanceTextValue(Item item)
     {
         mDropChanceText.text = Language.GetString(TranslateState.DropChance) + " " + item.DropChance + "%";
+    }
+
+    /// <summary>
+    /// Uses the inventory slot Item.onClick selected; an item locked by its cooldown stays.
+    /// </summary>
+    private void onUse()
+    {
+        Item item = ManagerUI.GetPanel<PanelInventory>().mItems[PanelInventory.SelectedIndex];
+        if (item.IsCooldown)
+            return;
+
+        HideSilent();
+        ItemAction.Use(item.Data);
     }
 
     /// <summary>

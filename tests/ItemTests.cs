@@ -52,6 +52,8 @@ public class ItemTests
         item.GetComponent<Button>().OnPointerClick(Scenes.Pointer(item.transform.position));
     }
 
+    static void Press(Component c, string path) => c.transform.Find(path).GetComponent<Button>().OnPointerClick(Scenes.Pointer(Vector3.zero));
+
     static void DoubleClick(Item item)
     {
         Click(item);
@@ -286,5 +288,29 @@ public class ItemTests
         Assert.Equal(ItemType.HealPlant, alchemy.mItems[1].Data.Type);
         Assert.Equal("2", Text(alchemy.mItems[1], "Count"));
         Assert.Equal(ItemType.RecipeSmallHealthPotion, alchemy.GetRecipeItem().Data.Type);
+    }
+
+    [Fact]
+    public void UseChoosesSeedsOrDrinksAnElixirOffCooldown()
+    {
+        Scenes.Reset();
+        Scenes.StartCity(() => { Scenes.Canvas(); Scenes.Farm(1); });
+        Language.Set(Language.Type.PL);
+        Inventory.Show();
+        PanelPreview preview = ManagerUI.GetPanel<PanelPreview>();
+        Click(Put(Slot(0), ItemType.Corn));
+        Assert.False(Child(preview, "UseButton").activeSelf);
+        Click(Put(Slot(1), ItemType.CornSeeds));
+        Assert.Equal("Użyj", Text(preview, "UseButton/Text"));
+        Press(preview, "UseButton");
+        Assert.Equal(ItemType.CornSeeds, Farm.mSelectedSeeds.Type);
+
+        Item potion = Put(Slot(2), ItemType.SmallHealthPotion, 3);
+        for (int i = 0; i < 2; i++)
+        {
+            Click(potion);
+            Press(preview, "UseButton");
+        }
+        Assert.Equal(2, potion.Count);
     }
 }

@@ -99,6 +99,12 @@ public static class Scenes
         return go.AddComponent<Button>();
     }
 
+    // A button whose "Text" shows key's text in the current language.
+    static void Labelled(GameObject parent, string name, TranslateState key, float x = 0, float y = 0)
+    {
+        Text(Button(parent, name, x, y).gameObject, "Text").gameObject.AddComponent<Translation>().Key = key;
+    }
+
     /// <summary>
     /// A slot as the inventory prefab holds it: only its own image takes the pointer.
     /// </summary>
@@ -231,6 +237,8 @@ public static class Scenes
             UI(p, "Cooldown");
             Text(p, "Upgrade");
             Text(p, "DropChance");
+            Text(p, "Price");
+            Labelled(p, "UseButton", TranslateState.Use);
         });
         Panel<PanelRecipePreview>(canvas, p =>
         {
