@@ -413,6 +413,10 @@ public class Item : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IDrag
             // Records the slot's position among its siblings as the inventory selection.
             PanelInventory.SelectedIndex = mRect.GetSiblingIndex();
 
+            // A shop's goods are bought, not taken: a click asks to buy one.
+            if (transform.IsChildOf(ManagerUI.GetPanel<PanelBuy>().transform.Find("Shop")))
+                ManagerUI.GetPanel<PanelBuy>().AskBuy(Data);
+
             //double click - add to alchemy slot
             if (Player.CurrentScene == "City")
             {

@@ -1,10 +1,12 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
-/// A townsman's shop: the goods on offer and a list of the player's items to sell.
-/// Children: "Shop" holding the Item slots of the goods (in order), and "SellViewport" with a
-/// child "Content" that holds the sell list's Items (Item.InsideSellViewport relies on that depth).
+/// A townsman's shop: the goods on offer, bought for gold, and a list of the player's items to sell.
+/// Children: "Shop" holding the Item slots of the goods (in order), "SellViewport" with a
+/// child "Content" that holds the sell list's Items (Item.InsideSellViewport relies on that depth),
+/// and "Sell" (Button).
 /// </summary>
 public class PanelBuy : Panel
 {
@@ -17,6 +19,25 @@ public class PanelBuy : Panel
 
         mShopItems = transform.Find("Shop").GetComponentsInChildren<Item>(true);
         mSellContent = transform.Find("SellViewport/Content");
+
+        // Goods are bought with a click, not dragged away.
+        foreach (Item slot in mShopItems)
+            slot.IsDraggable = false;
+
+        Button sell = transform.Find("Sell").GetComponent<Button>();
+        sell.onClick.RemoveAllListeners();
+        sell.onClick.AddListener(onSell);
+    }
+
+    /// <summary>
+    /// Opens on the left with the inventory on the right, so the player's items can be dragged
+    /// into the sell list.
+    /// </summary>
+    public override void Show()
+    {
+        SetPosition(new Vector2(-270, -10));
+        base.Show();
+        ManagerUI.GetPanel<PanelInventory>().Show(this, new Vector2(320, -10));
     }
 
     /// <summary>
@@ -62,5 +83,60 @@ public class PanelBuy : Panel
     public void RemoveSellItem(Item item)
     {
         Destroy(item.gameObject);
+    }
+
+    /// <summary>
+    /// Asks before buying one of the good; Yes pays its price and puts it in the inventory.
+    /// </summary>
+    public void AskBuy(ItemData data)
+    {
+        PanelQuestion question = ManagerUI.GetPanel<PanelQuestion>();
+        question.Set(Language.GetString(TranslateState.QuestionBuy, data.Type.ToString()), () =>
+        {
+            question.Hide();
+            Buy(data);
+        }, question.Hide);
+        question.Show();
+    }
+
+    /// <summary>
+    /// Too little gold or a full inventory leaves gold and inventory as they are.
+    /// </summary>
+    private void Buy(ItemData data)
+    {
+        if (Player.Instance.Gold < data.Price)
+            return;
+
+        PanelInventory inventory = ManagerUI.GetPanel<PanelInventory>();
+        if (!inventory.CanAddItem(data.Type, 1))
+        {
+            ManagerUI.GetPanel<PanelInfo>().Set(Language.GetString(TranslateState.InventoryIsFull));
+            ManagerUI.GetPanel<PanelInfo>().Show();
+            return;
+        }
+
+        Player.AddGold(-data.Price);
+        inventory.AddItem(data.Type, 1);
+    }
+
+    /// <summary>
+    /// Sells the whole list for each item's price times its count; an empty list asks nothing.
+    /// </summary>
+    private void onSell()
+    {
+        if (mSellContent.childCount == 0)
+            return;
+
+        PanelQuestion question = ManagerUI.GetPanel<PanelQuestion>();
+        question.Set(Language.GetString(TranslateState.SellAllQuestion), () =>
+        {
+            question.Hide();
+            foreach (Item item in mSellContent.GetComponentsInChildren<Item>(true))
+            {
+                Player.AddGold(item.Data.Price * item.Count);
+                RemoveSellItem(item);
+            }
+        }, question.Hide);
+        question.Show();
     }
 }

@@ -54,6 +54,8 @@ public class ItemTests
 
     static void Press(Component c, string path) => c.transform.Find(path).GetComponent<Button>().OnPointerClick(Scenes.Pointer(Vector3.zero));
 
+    static PanelQuestion Question => ManagerUI.GetPanel<PanelQuestion>();
+
     static void DoubleClick(Item item)
     {
         Click(item);
@@ -312,5 +314,55 @@ public class ItemTests
             Press(preview, "UseButton");
         }
         Assert.Equal(2, potion.Count);
+    }
+
+    [Fact]
+    public void AGoodIsBoughtForItsPriceNotDragged()
+    {
+        StartCity();
+        Player.Instance.Gold = 50;
+        PanelBuy buy = ManagerUI.GetPanel<PanelBuy>();
+        buy.Set(Content.ShopAlchemy);
+        buy.Show();
+        Item good = At(buy, "Shop/Slot0");
+        Drag(good, Slot(0).transform.position);
+        Assert.Null(Slot(0).Data);
+
+        Click(good);
+        Assert.Equal("Wartość: 40", Text(ManagerUI.GetPanel<PanelPreview>(), "Price"));
+        Assert.Equal(Language.GetString(TranslateState.QuestionBuy, "SmallHealthPotion"), Text(Question, "Text"));
+        Press(Question, "Yes");
+        Click(good);
+        Press(Question, "Yes");
+        Assert.Equal(10, Player.Instance.Gold);
+        Assert.Equal(ItemType.SmallHealthPotion, Slot(0).Data.Type);
+        Assert.Equal(1, Slot(0).Count);
+
+        for (int i = 0; i < 6; i++)
+            Put(Slot(i), ItemType.LeatherHelm);
+        Player.Instance.Gold = 50;
+        Click(good);
+        Press(Question, "Yes");
+        Assert.Equal(Language.GetString(TranslateState.InventoryIsFull), Text(ManagerUI.GetPanel<PanelInfo>(), "Text"));
+        Assert.Equal(50, Player.Instance.Gold);
+    }
+
+    [Fact]
+    public void TheShopOpensBesideTheInventoryAndSellsItsList()
+    {
+        StartCity();
+        PanelBuy buy = Opened<PanelBuy>(ManagerUI.GetPanel<PanelBuy>().Show);
+        Press(buy, "Sell");
+        Assert.False(Question.gameObject.activeSelf);
+
+        Vector3 list = buy.transform.Find("SellViewport").position;
+        Drag(Put(Slot(0), ItemType.Corn, 4), list);
+        Drag(Put(Slot(1), ItemType.OrcSkin, 2), list);
+        Press(buy, "Sell");
+        Assert.Equal(Language.GetString(TranslateState.SellAllQuestion), Text(Question, "Text"));
+        Press(Question, "Yes");
+        EngineHost.Step();
+        Assert.Equal(4 * 15 + 2 * 25, Player.Instance.Gold);
+        Assert.Equal(0, buy.transform.Find("SellViewport/Content").childCount);
     }
 }

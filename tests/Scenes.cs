@@ -212,8 +212,6 @@ public static class Scenes
             Slots(p, "Items", 3, 200, SlotType.Craft);
             Slot(p, "Recipe", 0, 320, SlotType.CraftRecipe);
         });
-        // After the panels it opens beside: the black screen goes just behind those, not over it.
-        Panel<PanelInventory>(canvas, p => Slots(p, "Items", 6, 0));
         Panel<PanelEquipment>(canvas, p =>
         {
             Slot(p, "Helmet", -300, -250, SlotType.Helmet);
@@ -227,7 +225,10 @@ public static class Scenes
             ((RectTransform)sell.transform).sizeDelta = new Vector2(300, 100);
             sell.AddComponent<Image>();
             UI(sell, "Content");
+            Labelled(p, "Sell", TranslateState.Sell, 500, -300);
         });
+        // After the panels it opens beside: the black screen goes just behind those, not over it.
+        Panel<PanelInventory>(canvas, p => Slots(p, "Items", 6, 0));
         Panel<PanelPreview>(canvas, p =>
         {
             Text(p, "Type");
