@@ -365,4 +365,35 @@ public class ItemTests
         Assert.Equal(4 * 15 + 2 * 25, Player.Instance.Gold);
         Assert.Equal(0, buy.transform.Find("SellViewport/Content").childCount);
     }
+
+    [Fact]
+    public void CraftTurnsTheComponentsIntoTheResult()
+    {
+        StartCity();
+        PanelAlchemy alchemy = Opened<PanelAlchemy>(new GameObject("Cauldron").AddComponent<AlchemyCauldron>().OnMouseUp);
+        Put(alchemy.mItems[0], ItemType.HealPlant, 1);
+        Put(alchemy.mItems[2], ItemType.Corn, 3);
+        Press(alchemy, "Craft");
+        Put(alchemy.GetRecipeItem(), ItemType.RecipeSmallHealthPotion);
+        Press(alchemy, "Craft");
+        Assert.Equal(1, alchemy.mItems[0].Count);
+
+        Put(alchemy.mItems[0], ItemType.HealPlant, 2);
+        Press(alchemy, "Craft");
+        Assert.Null(alchemy.mItems[0].Data);
+        Assert.Equal("2", Text(alchemy.mItems[2], "Count"));
+        Assert.Equal(ItemType.SmallHealthPotion, Slot(0).Data.Type);
+        Assert.NotNull(alchemy.GetRecipeItem().Data);
+        Assert.Equal(1, Player.Instance.Alchemy);
+
+        alchemy.Hide();
+        Inventory.Hide();
+        PanelCrafting crafting = Opened<PanelCrafting>(new GameObject("Anvil").AddComponent<CraftingAnvil>().OnMouseUp);
+        Put(crafting.mItems[0], ItemType.OrcSkin, 3);
+        Put(crafting.mItems[1], ItemType.Cotton, 2);
+        Put(crafting.GetRecipeItem(), ItemType.RecipeLeatherArmor);
+        Press(crafting, "Craft");
+        Assert.Equal(ItemType.LeatherArmor, Slot(1).Data.Type);
+        Assert.Equal(1, Player.Instance.Crafting);
+    }
 }

@@ -206,11 +206,13 @@ public static class Scenes
         {
             Slots(p, "Items", 3, 200, SlotType.Alchemy);
             Slot(p, "Recipe", 0, 320, SlotType.AlchemyRecipe);
+            Labelled(p, "Craft", TranslateState.Craft, 300, 320);
         });
         Panel<PanelCrafting>(canvas, p =>
         {
             Slots(p, "Items", 3, 200, SlotType.Craft);
             Slot(p, "Recipe", 0, 320, SlotType.CraftRecipe);
+            Labelled(p, "Craft", TranslateState.Craft, 300, 320);
         });
         Panel<PanelEquipment>(canvas, p =>
         {
