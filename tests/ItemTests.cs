@@ -396,4 +396,17 @@ public class ItemTests
         Assert.Equal(ItemType.LeatherArmor, Slot(1).Data.Type);
         Assert.Equal(1, Player.Instance.Crafting);
     }
+
+    [Fact]
+    public void TheWarehouseOpensBesideTheInventoryAndItemsMoveBothWays()
+    {
+        StartCity();
+        PanelWarehouse warehouse = Opened<PanelWarehouse>(ManagerUI.GetPanel<PanelWarehouse>().Show);
+        Drag(Put(Slot(0), ItemType.Corn, 5), warehouse.mItems[0].transform.position);
+        Assert.Null(Slot(0).Data);
+        Assert.Equal(5, warehouse.mItems[0].Count);
+        Drag(warehouse.mItems[0], Slot(1).transform.position);
+        Assert.Equal(ItemType.Corn, Slot(1).Data.Type);
+        Assert.Null(warehouse.mItems[0].Data);
+    }
 }

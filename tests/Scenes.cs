@@ -229,6 +229,7 @@ public static class Scenes
             UI(sell, "Content");
             Labelled(p, "Sell", TranslateState.Sell, 500, -300);
         });
+        Panel<PanelWarehouse>(canvas, p => Slots(p, "Items", 4, 0));
         // After the panels it opens beside: the black screen goes just behind those, not over it.
         Panel<PanelInventory>(canvas, p => Slots(p, "Items", 6, 0));
         Panel<PanelPreview>(canvas, p =>
@@ -319,7 +320,6 @@ public static class Scenes
                 skill.AddComponent<SkillBuyItem>();
             }
         });
-        Panel<PanelWarehouse>(canvas, p => { });
         Panel<PanelDrag>(canvas, p => UI(p, "Icon").AddComponent<Image>());
 
         GameObject cooldown = UI(canvas, "UseCooldown");
