@@ -52,6 +52,10 @@ public class ItemTests
         item.GetComponent<Button>().OnPointerClick(Scenes.Pointer(item.transform.position));
     }
 
+    static void Press(Component c, string path) => c.transform.Find(path).GetComponent<Button>().OnPointerClick(Scenes.Pointer(Vector3.zero));
+
+    static PanelQuestion Question => ManagerUI.GetPanel<PanelQuestion>();
+
     static void DoubleClick(Item item)
     {
         Click(item);
@@ -286,5 +290,123 @@ public class ItemTests
         Assert.Equal(ItemType.HealPlant, alchemy.mItems[1].Data.Type);
         Assert.Equal("2", Text(alchemy.mItems[1], "Count"));
         Assert.Equal(ItemType.RecipeSmallHealthPotion, alchemy.GetRecipeItem().Data.Type);
+    }
+
+    [Fact]
+    public void UseChoosesSeedsOrDrinksAnElixirOffCooldown()
+    {
+        Scenes.Reset();
+        Scenes.StartCity(() => { Scenes.Canvas(); Scenes.Farm(1); });
+        Language.Set(Language.Type.PL);
+        Inventory.Show();
+        PanelPreview preview = ManagerUI.GetPanel<PanelPreview>();
+        Click(Put(Slot(0), ItemType.Corn));
+        Assert.False(Child(preview, "UseButton").activeSelf);
+        Click(Put(Slot(1), ItemType.CornSeeds));
+        Assert.Equal("Użyj", Text(preview, "UseButton/Text"));
+        Press(preview, "UseButton");
+        Assert.Equal(ItemType.CornSeeds, Farm.mSelectedSeeds.Type);
+
+        Item potion = Put(Slot(2), ItemType.SmallHealthPotion, 3);
+        for (int i = 0; i < 2; i++)
+        {
+            Click(potion);
+            Press(preview, "UseButton");
+        }
+        Assert.Equal(2, potion.Count);
+    }
+
+    [Fact]
+    public void AGoodIsBoughtForItsPriceNotDragged()
+    {
+        StartCity();
+        Player.Instance.Gold = 50;
+        PanelBuy buy = ManagerUI.GetPanel<PanelBuy>();
+        buy.Set(Content.ShopAlchemy);
+        buy.Show();
+        Item good = At(buy, "Shop/Slot0");
+        Drag(good, Slot(0).transform.position);
+        Assert.Null(Slot(0).Data);
+
+        Click(good);
+        Assert.Equal("Wartość: 40", Text(ManagerUI.GetPanel<PanelPreview>(), "Price"));
+        Assert.Equal(Language.GetString(TranslateState.QuestionBuy, "SmallHealthPotion"), Text(Question, "Text"));
+        Press(Question, "Yes");
+        Click(good);
+        Press(Question, "Yes");
+        Assert.Equal(10, Player.Instance.Gold);
+        Assert.Equal(ItemType.SmallHealthPotion, Slot(0).Data.Type);
+        Assert.Equal(1, Slot(0).Count);
+
+        for (int i = 0; i < 6; i++)
+            Put(Slot(i), ItemType.LeatherHelm);
+        Player.Instance.Gold = 50;
+        Click(good);
+        Press(Question, "Yes");
+        Assert.Equal(Language.GetString(TranslateState.InventoryIsFull), Text(ManagerUI.GetPanel<PanelInfo>(), "Text"));
+        Assert.Equal(50, Player.Instance.Gold);
+    }
+
+    [Fact]
+    public void TheShopOpensBesideTheInventoryAndSellsItsList()
+    {
+        StartCity();
+        PanelBuy buy = Opened<PanelBuy>(ManagerUI.GetPanel<PanelBuy>().Show);
+        Press(buy, "Sell");
+        Assert.False(Question.gameObject.activeSelf);
+
+        Vector3 list = buy.transform.Find("SellViewport").position;
+        Drag(Put(Slot(0), ItemType.Corn, 4), list);
+        Drag(Put(Slot(1), ItemType.OrcSkin, 2), list);
+        Press(buy, "Sell");
+        Assert.Equal(Language.GetString(TranslateState.SellAllQuestion), Text(Question, "Text"));
+        Press(Question, "Yes");
+        EngineHost.Step();
+        Assert.Equal(4 * 15 + 2 * 25, Player.Instance.Gold);
+        Assert.Equal(0, buy.transform.Find("SellViewport/Content").childCount);
+    }
+
+    [Fact]
+    public void CraftTurnsTheComponentsIntoTheResult()
+    {
+        StartCity();
+        PanelAlchemy alchemy = Opened<PanelAlchemy>(new GameObject("Cauldron").AddComponent<AlchemyCauldron>().OnMouseUp);
+        Put(alchemy.mItems[0], ItemType.HealPlant, 1);
+        Put(alchemy.mItems[2], ItemType.Corn, 3);
+        Press(alchemy, "Craft");
+        Put(alchemy.GetRecipeItem(), ItemType.RecipeSmallHealthPotion);
+        Press(alchemy, "Craft");
+        Assert.Equal(1, alchemy.mItems[0].Count);
+
+        Put(alchemy.mItems[0], ItemType.HealPlant, 2);
+        Press(alchemy, "Craft");
+        Assert.Null(alchemy.mItems[0].Data);
+        Assert.Equal("2", Text(alchemy.mItems[2], "Count"));
+        Assert.Equal(ItemType.SmallHealthPotion, Slot(0).Data.Type);
+        Assert.NotNull(alchemy.GetRecipeItem().Data);
+        Assert.Equal(1, Player.Instance.Alchemy);
+
+        alchemy.Hide();
+        Inventory.Hide();
+        PanelCrafting crafting = Opened<PanelCrafting>(new GameObject("Anvil").AddComponent<CraftingAnvil>().OnMouseUp);
+        Put(crafting.mItems[0], ItemType.OrcSkin, 3);
+        Put(crafting.mItems[1], ItemType.Cotton, 2);
+        Put(crafting.GetRecipeItem(), ItemType.RecipeLeatherArmor);
+        Press(crafting, "Craft");
+        Assert.Equal(ItemType.LeatherArmor, Slot(1).Data.Type);
+        Assert.Equal(1, Player.Instance.Crafting);
+    }
+
+    [Fact]
+    public void TheWarehouseOpensBesideTheInventoryAndItemsMoveBothWays()
+    {
+        StartCity();
+        PanelWarehouse warehouse = Opened<PanelWarehouse>(ManagerUI.GetPanel<PanelWarehouse>().Show);
+        Drag(Put(Slot(0), ItemType.Corn, 5), warehouse.mItems[0].transform.position);
+        Assert.Null(Slot(0).Data);
+        Assert.Equal(5, warehouse.mItems[0].Count);
+        Drag(warehouse.mItems[0], Slot(1).transform.position);
+        Assert.Equal(ItemType.Corn, Slot(1).Data.Type);
+        Assert.Null(warehouse.mItems[0].Data);
     }
 }

@@ -117,6 +117,12 @@ public static class Scenes
         return go.AddComponent<Button>();
     }
 
+    // A button whose "Text" shows key's text in the current language.
+    static void Labelled(GameObject parent, string name, TranslateState key, float x = 0, float y = 0)
+    {
+        Text(Button(parent, name, x, y).gameObject, "Text").gameObject.AddComponent<Translation>().Key = key;
+    }
+
     /// <summary>
     /// A slot as the inventory prefab holds it: only its own image takes the pointer.
     /// </summary>
@@ -218,14 +224,14 @@ public static class Scenes
         {
             Slots(p, "Items", 3, 200, SlotType.Alchemy);
             Slot(p, "Recipe", 0, 320, SlotType.AlchemyRecipe);
+            Labelled(p, "Craft", TranslateState.Craft, 300, 320);
         });
         Panel<PanelCrafting>(canvas, p =>
         {
             Slots(p, "Items", 3, 200, SlotType.Craft);
             Slot(p, "Recipe", 0, 320, SlotType.CraftRecipe);
+            Labelled(p, "Craft", TranslateState.Craft, 300, 320);
         });
-        // After the panels it opens beside: the black screen goes just behind those, not over it.
-        Panel<PanelInventory>(canvas, p => Slots(p, "Items", 6, 0));
         Panel<PanelEquipment>(canvas, p =>
         {
             Slot(p, "Helmet", -300, -250, SlotType.Helmet);
@@ -239,7 +245,11 @@ public static class Scenes
             ((RectTransform)sell.transform).sizeDelta = new Vector2(300, 100);
             sell.AddComponent<Image>();
             UI(sell, "Content");
+            Labelled(p, "Sell", TranslateState.Sell, 500, -300);
         });
+        Panel<PanelWarehouse>(canvas, p => Slots(p, "Items", 4, 0));
+        // After the panels it opens beside: the black screen goes just behind those, not over it.
+        Panel<PanelInventory>(canvas, p => Slots(p, "Items", 6, 0));
         Panel<PanelPreview>(canvas, p =>
         {
             Text(p, "Type");
@@ -249,6 +259,8 @@ public static class Scenes
             UI(p, "Cooldown");
             Text(p, "Upgrade").gameObject.AddComponent<Button>();
             Text(p, "DropChance");
+            Text(p, "Price");
+            Labelled(p, "UseButton", TranslateState.Use);
         });
         Panel<PanelRecipePreview>(canvas, p =>
         {
@@ -333,7 +345,6 @@ public static class Scenes
                 skill.AddComponent<SkillBuyItem>();
             }
         });
-        Panel<PanelWarehouse>(canvas, p => { });
         Panel<PanelDrag>(canvas, p => UI(p, "Icon").AddComponent<Image>());
 
         GameObject cooldown = UI(canvas, "UseCooldown");
