@@ -86,6 +86,7 @@ public class PanelHuntingSettings : Panel
         // A hidden count button is a dragon's hunt: one dragon.
         Fight.Mission = null;
         Fight.Waves = new List<Wave> { new Wave(mType, mCount.activeSelf ? mEnemiesCount : 1) };
+        WorldPlayerPrefs.SaveWorld();
         FadeInOutScreen.Instance.TweenToBlack(() => SceneManager.LoadScene("Fight"));
     }
 }

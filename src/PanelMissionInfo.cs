@@ -51,6 +51,7 @@ public class PanelMissionInfo : Panel
     {
         Fight.Mission = mMission;
         Fight.Waves = mMission.Waves;
+        WorldPlayerPrefs.SaveWorld();
         FadeInOutScreen.Instance.TweenToBlack(() => SceneManager.LoadScene("Fight"));
     }
 }

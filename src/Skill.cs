@@ -28,8 +28,9 @@ public class Skill : ISkill
             yield return null;
         }
 
-        // The cooldown starts first: a killing hit makes the caster drop its skill.
-        caster.StartCooldown();
+        // Started from this skill and before acting: a killing hit, this one's or a normal attack's
+        // during the cast, makes the caster drop its skill.
+        caster.StartCoroutine(GetCooldownCoroutine());
         Act(caster);
         // Ends the use: casting flags, buttons and the agent go back, and the skill is done.
         caster.StopUsingSkill(false);

@@ -21,6 +21,7 @@ public class WorldPlayerPrefs : MonoBehaviour
         public List<AlchemyPanelSave.ItemSlot> Alchemy;
         public List<AlchemyPanelSave.ItemSlot> Inventory;
         public List<AlchemyPanelSave.ItemSlot> Equipment;
+        public List<AlchemyPanelSave.ItemSlot> Warehouse;
         public HeroType ActiveHero = HeroType.Falgrim;
         // Skill levels in the order of Skills.mSkills.
         public List<int> Skills;
@@ -101,6 +102,8 @@ public class WorldPlayerPrefs : MonoBehaviour
             data.Inventory = SaveSlots(ManagerUI.GetPanel<PanelInventory>().mItems);
         if (ManagerUI.GetPanel<PanelEquipment>() != null)
             data.Equipment = SaveSlots(ManagerUI.GetPanel<PanelEquipment>().mSlots);
+        if (ManagerUI.GetPanel<PanelWarehouse>() != null)
+            data.Warehouse = SaveSlots(ManagerUI.GetPanel<PanelWarehouse>().mItems);
         data.ActiveHero = Team.Instance.ActiveHero;
         data.Skills = global::Skills.mSkills.ConvertAll(s => s.Level);
 
@@ -122,6 +125,8 @@ public class WorldPlayerPrefs : MonoBehaviour
             LoadSlots(ManagerUI.GetPanel<PanelInventory>().mItems, data.Inventory);
         if (ManagerUI.GetPanel<PanelEquipment>() != null)
             LoadSlots(ManagerUI.GetPanel<PanelEquipment>().mSlots, data.Equipment);
+        if (ManagerUI.GetPanel<PanelWarehouse>() != null)
+            LoadSlots(ManagerUI.GetPanel<PanelWarehouse>().mItems, data.Warehouse);
     }
 
     /// <summary>
