@@ -56,14 +56,12 @@ public class FightTests : System.IDisposable
     }
 
     /// <summary>
-    /// The Fight scene after City ran once, about a mission as its start button leaves it; an
-    /// empty World waits after it.
+    /// The Fight scene after City ran once, about a mission as its start button leaves it.
     /// </summary>
     static void StartFight(int mission)
     {
         Scenes.Reset();
         Scenes.StartCity();
-        EngineHost.AddScene("World", () => { });
         Fight.Mission = Mission.GetMission(mission);
         Fight.Waves = Fight.Mission.Waves;
         SceneManager.LoadScene("Fight");
@@ -404,6 +402,7 @@ public class FightTests : System.IDisposable
         Click(info.transform.Find("Close"));
         EngineHost.Run(1.1f);
         Assert.Equal("World", Player.CurrentScene);
+        Assert.Equal(3, ManagerUI.GetPanel<PanelInventory>().mItems[0].Count);
 
         // Lost: nothing given, back to the map too.
         StartFight(1);

@@ -16,6 +16,7 @@ public class SaveTests
             Scenes.Farm(3);
             GameObject canvas = Scenes.Canvas();
             sHiddenText = Scenes.Text(canvas.transform.Find("PanelInfo").gameObject, "Title");
+            Scenes.Fade(canvas);
             sHiddenText.gameObject.AddComponent<Translation>().Key = TranslateState.InventoryIsFull;
         });
     }
@@ -111,24 +112,66 @@ public class SaveTests
         Assert.Equal("", sHiddenText.text);
     }
 
+    static T Panel<T>() where T : Panel => ManagerUI.GetPanel<T>();
+
+    static void Put(Item slot, ItemType type, int count)
+    {
+        slot.Count = count;
+        slot.Set(Content.GetItemData(type));
+    }
+
+    // The items of the inventory, the equipment and the warehouse, as type and count.
+    static string Items()
+    {
+        return string.Join(",", Panel<PanelInventory>().mItems.Concat(Panel<PanelEquipment>().mSlots).Concat(Panel<PanelWarehouse>().mItems)
+            .Where(i => i.Data != null).Select(i => i.Data.Type + "" + i.Count));
+    }
+
     [Fact]
-    public void SavingWhereThereIsNoFarmKeepsItsSaveAndOnlyPausingSaves()
+    public void WhatIsPlayedStaysOnTheMapBackInTownAndAfterARestart()
     {
         Scenes.Reset();
         StartCity();
+        Player p = Player.Instance;
+        p.Gold = 100;
         PlantCorn();
-        ManagerUI.GetPanel<PanelAlchemy>().GetRecipeItem().Set(Content.GetItemData(ItemType.RecipeSmallHealthPotion));
-        WorldPlayerPrefs.SaveWorld();
-        EngineHost.AddScene("World", () => { });
-        SceneManager.LoadScene("World");
-        Player.Instance.Gold = 50;
-        WorldPlayerPrefs.SaveWorld();
-        Player.Instance.Gold = 80;
+        Panel<PanelBuy>().AskBuy(Content.GetItemData(ItemType.SmallHealthPotion));
+        Panel<PanelQuestion>().transform.Find("Yes").GetComponent<Button>().onClick.Invoke();
+        PanelAlchemy alchemy = Panel<PanelAlchemy>();
+        Put(alchemy.mItems[0], ItemType.HealPlant, 2);
+        Put(alchemy.mItems[1], ItemType.Corn, 2);
+        Put(alchemy.GetRecipeItem(), ItemType.RecipeSmallHealthPotion, 1);
+        alchemy.transform.Find("Craft").GetComponent<Button>().onClick.Invoke();
+        Put(Panel<PanelEquipment>().mSlots[1], ItemType.LeatherArmor, 1);
+        Put(Panel<PanelWarehouse>().mItems[0], ItemType.OrcSkin, 3);
+        p.Heroes.Add(HeroType.Belilo);
+        Team.Instance.ActiveHero = HeroType.Belilo;
+        ((Skill)Skills.Get(SkillState.WarriorHit)).Level = 2;
+        string played = Items();
+        Assert.Equal("CornSeeds1,SmallHealthPotion2,LeatherArmor1,OrcSkin3", played);
+
+        Object.FindObjectOfType<City>().onWorld();
+        EngineHost.Run(1.1f);
+        Assert.Equal("World", Player.CurrentScene);
+        Assert.Equal(played, Items());
+        Object.FindObjectOfType<PanelWorldType>().onBack();
+        EngineHost.Run(1.1f);
+        Assert.Equal("City", Player.CurrentScene);
+        ((Skill)Skills.Get(SkillState.WarriorHit)).Level = 0;
+        p = Player.Instance;
+        p.Gold = 80;
+        // Only a pause that goes to the background saves.
         EngineHost.Pause(false);
 
         Restart();
-        Assert.Equal(50, Player.Instance.Gold);
+        Assert.Equal(played, Items());
+        Assert.Equal(60, Player.Instance.Gold);
+        Assert.Equal(new[] { HeroType.Falgrim, HeroType.Belilo }, Player.Instance.Heroes);
+        Assert.Equal(HeroType.Belilo, Team.Instance.ActiveHero);
+        Assert.Equal(2, Skills.Get(SkillState.WarriorHit).Level);
         Assert.Equal(ItemType.CornSeeds, Farm.Instance.FarmGround[1].Type);
-        Assert.Equal(ItemType.RecipeSmallHealthPotion, ManagerUI.GetPanel<PanelAlchemy>().GetRecipeItem().Data.Type);
+        alchemy = Panel<PanelAlchemy>();
+        Assert.Equal(ItemType.Corn, alchemy.mItems[1].Data.Type);
+        Assert.Equal(ItemType.RecipeSmallHealthPotion, alchemy.GetRecipeItem().Data.Type);
     }
 }

@@ -59,6 +59,7 @@ public static class Scenes
         AddEnemyPrefab(EnemyType.OrcWarriorBoss, 600, 30, 2);
         foreach (HeroType hero in Enum.GetValues(typeof(HeroType)))
             EngineHost.AddPrefab("Objects/Hero/" + hero, go => Character(go).AddComponent<FightHero>());
+        EngineHost.AddScene("World", World);
         EngineHost.AddScene("Fight", () =>
         {
             new GameObject("Ground").AddComponent<BoxCollider>().size = new Vector3(40, 0, 40);
@@ -67,6 +68,47 @@ public static class Scenes
             Fade(new GameObject("UI"));
             new GameObject("Fight").AddComponent<Fight>();
         });
+    }
+
+    /// <summary>
+    /// The world map as its scene holds it: hunts, missions, map type, back button and the ad.
+    /// </summary>
+    static void World()
+    {
+        Canvas();
+        GameObject world = new GameObject("World");
+        Child(world, "MapPath");
+        GameObject hunting = UI(world, "CanvasHunting");
+        foreach (EnemyType type in new[] { EnemyType.Goblin, EnemyType.Skeleton, EnemyType.DragonFire })
+        {
+            GameObject item = Button(hunting, type.ToString()).gameObject;
+            UI(item, "Icon").AddComponent<Image>();
+            item.AddComponent<HuntingItem>().Type = type;
+        }
+        GameObject missions = UI(UI(world, "CanvasWorldMissions"), "Missions");
+        for (int i = 0; i < 5; i++)
+        {
+            GameObject button = Button(UI(missions, "Mission" + i), "Button").gameObject;
+            button.AddComponent<Animator>();
+            Text(button, "Level");
+            UI(button, "Lock");
+        }
+        missions.AddComponent<WorldMissions>();
+
+        GameObject ui = UI(world, "UI");
+        PanelWorldType panel = ui.AddComponent<PanelWorldType>();
+        GameObject mapType = UI(ui, "MapType");
+        foreach (string name in new[] { "Missions", "Hunting" })
+        {
+            Toggle toggle = UI(mapType, name).AddComponent<Toggle>();
+            toggle.isOn = name == "Missions";
+            toggle.onValueChanged.AddListener(_ => panel.onChangeToggle(toggle));
+        }
+        Button(ui, "Back").onClick.AddListener(panel.onBack);
+        GameObject ad = UI(ui, "PanelAD");
+        ad.AddComponent<Animator>();
+        Button(ad, "Button").onClick.AddListener(ad.AddComponent<PanelAD>().onClick);
+        Fade(ui);
     }
 
     /// <summary>
@@ -297,7 +339,7 @@ public static class Scenes
                 UI(skill, "Icon").AddComponent<Image>();
                 skill.AddComponent<SkillRecruitItem>();
             }
-            Text(Button(p, "Recruit").gameObject, "Text").gameObject.AddComponent<Translation>().Key = TranslateState.RecruitText;
+            Labelled(p, "Recruit", TranslateState.RecruitText);
             Button(p, "Choose");
             Button(p, "Close");
         });

@@ -14,43 +14,6 @@ public class WorldTests
         Scenes.Reset();
         Scenes.StartCity();
         player?.Invoke(Player.Instance);
-        EngineHost.AddScene("World", () =>
-        {
-            Scenes.Canvas();
-            GameObject world = new GameObject("World");
-            Scenes.Child(world, "MapPath");
-            GameObject hunting = Scenes.UI(world, "CanvasHunting");
-            foreach (EnemyType type in new[] { EnemyType.Goblin, EnemyType.Skeleton, EnemyType.DragonFire })
-            {
-                GameObject item = Scenes.Button(hunting, type.ToString()).gameObject;
-                Scenes.UI(item, "Icon").AddComponent<Image>();
-                item.AddComponent<HuntingItem>().Type = type;
-            }
-            GameObject missions = Scenes.UI(Scenes.UI(world, "CanvasWorldMissions"), "Missions");
-            for (int i = 0; i < 5; i++)
-            {
-                GameObject button = Scenes.Button(Scenes.UI(missions, "Mission" + i), "Button").gameObject;
-                button.AddComponent<Animator>();
-                Scenes.Text(button, "Level");
-                Scenes.UI(button, "Lock");
-            }
-            missions.AddComponent<WorldMissions>();
-
-            GameObject ui = Scenes.UI(world, "UI");
-            PanelWorldType panel = ui.AddComponent<PanelWorldType>();
-            GameObject mapType = Scenes.UI(ui, "MapType");
-            foreach (string name in new[] { "Missions", "Hunting" })
-            {
-                Toggle toggle = Scenes.UI(mapType, name).AddComponent<Toggle>();
-                toggle.isOn = name == "Missions";
-                toggle.onValueChanged.AddListener(_ => panel.onChangeToggle(toggle));
-            }
-            Scenes.Button(ui, "Back").onClick.AddListener(panel.onBack);
-            GameObject ad = Scenes.UI(ui, "PanelAD");
-            ad.AddComponent<Animator>();
-            Scenes.Button(ad, "Button").onClick.AddListener(ad.AddComponent<PanelAD>().onClick);
-            Scenes.UI(ui, "Fade").AddComponent<Image>().gameObject.AddComponent<FadeInOutScreen>();
-        });
         SceneManager.LoadScene("World");
         EngineHost.Step();
     }
@@ -259,7 +222,6 @@ public class WorldTests
     public void CityButtonSavesFadesToBlackThenLoadsTheMap()
     {
         Scenes.Reset();
-        EngineHost.AddScene("World", () => { });
         Button map = null;
         Scenes.StartCity(() =>
         {
