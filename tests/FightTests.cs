@@ -207,11 +207,11 @@ public class FightTests : System.IDisposable
         Assert.Equal(140, Health(mEnemies[0]));
         Assert.True(buttons[0].mButton.interactable);
 
-        // Charge can't be stopped: it lands anyway, and cools down though it kills.
-        mEnemies[0].SetDamage(100, mHero);
+        // Charge can't be stopped: when another hit kills its target during the cast, it goes on
+        // and still cools down.
         Click(buttons[2]);
         EngineHost.Run(0.2f);
-        mHero.StopUsingSkill(false);
+        mEnemies[0].SetDamage(1000, mHero);
         EngineHost.Run(0.4f);
         Assert.False(mEnemies[0].IsAlive);
         Assert.False(buttons[2].mButton.interactable);
