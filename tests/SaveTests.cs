@@ -14,6 +14,7 @@ public class SaveTests
         Scenes.StartCity(() =>
         {
             Scenes.Farm(3);
+            GameObject.Find("Main Camera").AddComponent<CameraController>();
             GameObject canvas = Scenes.Canvas();
             sHiddenText = Scenes.Text(canvas.transform.Find("PanelInfo").gameObject, "Title");
             Scenes.Fade(canvas);
@@ -30,11 +31,19 @@ public class SaveTests
     // Plants corn on plot 1 as the player does: seeds used from the inventory, then a tap on it.
     static void PlantCorn()
     {
-        ManagerUI.GetPanel<PanelInventory>().AddItem(ItemType.CornSeeds, 2);
+        ManagerUI.GetPanel<PanelInventory>().AddItem(ItemType.CornSeeds, 1);
         ItemAction.Use(Content.GetItemData(ItemType.CornSeeds));
-        EngineHost.SetPointer(Camera.main.WorldToScreenPoint(Farm.Instance.FarmGround[1].transform.position), true);
+        TapPlot();
+    }
+
+    // A press and a release on plot 1.
+    static void TapPlot()
+    {
+        Vector3 plot = Camera.main.WorldToScreenPoint(Farm.Instance.FarmGround[1].transform.position);
+        EngineHost.SetPointer(plot, true);
         EngineHost.Step();
-        EngineHost.SetPointer(Vector3.zero, false);
+        EngineHost.SetPointer(plot, false);
+        EngineHost.Step();
     }
 
     [Fact]
@@ -135,6 +144,9 @@ public class SaveTests
         Player p = Player.Instance;
         p.Gold = 100;
         PlantCorn();
+        EngineHost.Run(8);
+        TapPlot();
+        PlantCorn();
         Panel<PanelBuy>().AskBuy(Content.GetItemData(ItemType.SmallHealthPotion));
         Panel<PanelQuestion>().transform.Find("Yes").GetComponent<Button>().onClick.Invoke();
         PanelAlchemy alchemy = Panel<PanelAlchemy>();
@@ -148,7 +160,7 @@ public class SaveTests
         Team.Instance.ActiveHero = HeroType.Belilo;
         ((Skill)Skills.Get(SkillState.WarriorHit)).Level = 2;
         string played = Items();
-        Assert.Equal("CornSeeds1,SmallHealthPotion2,LeatherArmor1,OrcSkin3", played);
+        Assert.Equal("Corn1,SmallHealthPotion2,LeatherArmor1,OrcSkin3", played);
 
         Object.FindObjectOfType<City>().onWorld();
         EngineHost.Run(1.1f);
