@@ -169,6 +169,7 @@ public class SaveTests
         Object.FindObjectOfType<PanelWorldType>().onBack();
         EngineHost.Run(1.1f);
         Assert.Equal("City", Player.CurrentScene);
+        // A new run starts its skills at the first rank; the save brings this one back.
         ((Skill)Skills.Get(SkillState.WarriorHit)).Level = 0;
         p = Player.Instance;
         p.Gold = 80;
