@@ -22,9 +22,9 @@ public class WorldPlayerPrefs : MonoBehaviour
         public List<AlchemyPanelSave.ItemSlot> Inventory;
         public List<AlchemyPanelSave.ItemSlot> Equipment;
         public List<AlchemyPanelSave.ItemSlot> Warehouse;
-        public HeroType ActiveHero = HeroType.Falgrim;
+        public HeroType ActiveHero;
         // Skill levels in the order of Skills.mSkills.
-        public List<int> Skills;
+        public List<int> SkillLevels;
     }
 
     // The cauldron panel LoadWorld restored; a panel of another scene was never filled, so it is
@@ -76,8 +76,8 @@ public class WorldPlayerPrefs : MonoBehaviour
         if (ManagerUI.GetPanel<PanelAlchemy>() != null && data.Alchemy != null)
             AlchemyPanelSave.Instance.SetLoadedAlchemyPanel(data.Alchemy);
         Team.Instance.ActiveHero = data.ActiveHero;
-        for (int i = 0; data.Skills != null && i < data.Skills.Count; i++)
-            ((Skill)global::Skills.mSkills[i]).Level = data.Skills[i];
+        for (int i = 0; i < data.SkillLevels.Count; i++)
+            ((Skill)Skills.mSkills[i]).Level = data.SkillLevels[i];
         if (ManagerUI.instance != null)
             Language.Set(Player.Instance.LanguageType);
         Debug.Log("Saved game loaded.");
@@ -105,7 +105,7 @@ public class WorldPlayerPrefs : MonoBehaviour
         if (ManagerUI.GetPanel<PanelWarehouse>() != null)
             data.Warehouse = SaveSlots(ManagerUI.GetPanel<PanelWarehouse>().mItems);
         data.ActiveHero = Team.Instance.ActiveHero;
-        data.Skills = global::Skills.mSkills.ConvertAll(s => s.Level);
+        data.SkillLevels = Skills.mSkills.ConvertAll(s => s.Level);
 
         PlayerPrefs.SetString(SaveKey, JsonUtility.ToJson(data));
         PlayerPrefs.Save();
