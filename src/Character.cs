@@ -203,6 +203,8 @@ public abstract class Character : MonoBehaviour, ISkillUsable
     {
         StopAutoAttack();
         StopUsingSkill(true);
+        // The body stays where it fell, not walking on to the last destination.
+        NavMeshAgent.ResetPath();
         SetSelected(false);
         // The corpse stays for 5 seconds, then sinks at 0.5 units/s until y is -5, then returns to
         // the pool. From y = 0 that is 10 more seconds.

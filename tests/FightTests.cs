@@ -58,7 +58,7 @@ public class FightTests : System.IDisposable
     /// <summary>
     /// The Fight scene after City ran once, about a mission as its start button leaves it.
     /// </summary>
-    static void StartFight(int mission)
+    internal static void StartFight(int mission)
     {
         Scenes.Reset();
         Scenes.StartCity();
@@ -351,20 +351,21 @@ public class FightTests : System.IDisposable
         StartFight(0);
         FightHero hero = Fight.SelectedHero;
         Enemy[] goblins = Object.FindObjectsOfType<Enemy>();
+        // Killed on its way, a goblin stops where it fell and hits no more.
+        goblins[1].SetDamage(1000, hero);
+        Vector3 fell = goblins[1].transform.position;
         EngineHost.Run(2);
+        Assert.Equal(fell, goblins[1].transform.position);
         float max = hero.mCharacterBar.mHealth.maxValue;
-        // Damage 10 plus 1.5 for level 1, every 2 s from each goblin.
-        Assert.Equal(new[] { "-11", "-11" }, Labels());
-        Assert.Equal(max - 22, Health(hero));
+        // Damage 10 plus 1.5 for level 1, every 2 s.
+        Assert.Contains("-11", Labels());
+        Assert.Equal(max - 11, Health(hero));
         Assert.InRange(Vector3.Distance(goblins[0].transform.position, hero.transform.position), 1.4f, 1.5f);
 
-        goblins[0].SetDamage(1000, hero);
-        EngineHost.Run(2);
-        Assert.Equal(max - 33, Health(hero));
         hero.mCharacterBar.mHealth.value = 5;
         EngineHost.Run(2);
         Assert.False(hero.IsAlive);
-        Assert.Null(goblins[1].Target);
+        Assert.Null(goblins[0].Target);
     }
 
     [Fact]
