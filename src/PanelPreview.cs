@@ -21,6 +21,7 @@ public class PanelPreview : Panel
     private Text mDropChanceText;
     private Text mPrice;
     private GameObject mUseButton;
+    private Item mItem;
 
     public override void Awake()
     {
@@ -49,7 +50,8 @@ public class PanelPreview : Panel
     /// <summary>
     /// An item: its type and use, how many the slot holds, and whether it can be planted or is
     /// cooling down. The drop chance is left to SetDropChanceTextActive, which callers set first.
-    /// Seeds and elixirs in the inventory get the Use button, as ItemAction.Use acts on those only.
+    /// Inventory seeds get the Use button in City, which has the farm, and elixirs in the Fight
+    /// scene, which has the hero they heal.
     /// </summary>
     public void Set(RectTransform rect, ItemData data, bool farmingUse, bool cooldown, int count)
     {
@@ -65,8 +67,10 @@ public class PanelPreview : Panel
 
         mPrice.gameObject.SetActive(true);
         mPrice.text = Language.GetString(TranslateState.Price, data.Price);
+        mItem = rect.GetComponent<Item>();
         mUseButton.SetActive(rect.IsChildOf(ManagerUI.GetPanel<PanelInventory>().transform) &&
-            (data.TypeName == TranslateState.TypeSeeds || data.TypeName == TranslateState.TypeElixir));
+            (data.TypeName == TranslateState.TypeSeeds && Player.CurrentScene == "City" ||
+            data.TypeName == TranslateState.TypeElixir && Player.CurrentScene == "Fight"));
 
         PlaceBeside(rect);
     }
@@ -131,16 +135,17 @@ public class PanelPreview : Panel
     }
 
     /// <summary>
-    /// Uses the inventory slot Item.onClick selected; an item locked by its cooldown stays.
+    /// Uses the clicked slot's item, and closes the bag so the farm or the fight can be played;
+    /// an item locked by its cooldown stays.
     /// </summary>
     private void onUse()
     {
-        Item item = ManagerUI.GetPanel<PanelInventory>().mItems[PanelInventory.SelectedIndex];
-        if (item.IsCooldown)
+        if (mItem.IsCooldown)
             return;
 
         HideSilent();
-        ItemAction.Use(item.Data);
+        ManagerUI.GetPanel<PanelInventory>().Hide();
+        ItemAction.Use(mItem.Data);
     }
 
     /// <summary>

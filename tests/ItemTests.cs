@@ -293,7 +293,7 @@ public class ItemTests
     }
 
     [Fact]
-    public void UseChoosesSeedsOrDrinksAnElixirOffCooldown()
+    public void UseChoosesSeedsInTownOrDrinksAnElixirInAFightOffCooldownAndClosesTheBag()
     {
         Scenes.Reset();
         Scenes.StartCity(() => { Scenes.Canvas(); Scenes.Farm(1); });
@@ -302,18 +302,32 @@ public class ItemTests
         PanelPreview preview = ManagerUI.GetPanel<PanelPreview>();
         Click(Put(Slot(0), ItemType.Corn));
         Assert.False(Child(preview, "UseButton").activeSelf);
+        Click(Put(Slot(2), ItemType.SmallHealthPotion));
+        Assert.False(Child(preview, "UseButton").activeSelf);
         Click(Put(Slot(1), ItemType.CornSeeds));
         Assert.Equal("Użyj", Text(preview, "UseButton/Text"));
         Press(preview, "UseButton");
         Assert.Equal(ItemType.CornSeeds, Farm.mSelectedSeeds.Type);
+        Assert.False(Inventory.gameObject.activeSelf);
+        Assert.False(ManagerUI.IsBlackScreenActive);
 
+        FightTests.StartFight(0);
+        Tutorial.Instance.DamageInFight = false;
+        Fight.SelectedHero.mCharacterBar.mHealth.value = 10;
+        preview = ManagerUI.GetPanel<PanelPreview>();
+        Inventory.Show();
+        Click(Put(Slot(1), ItemType.CornSeeds));
+        Assert.False(Child(preview, "UseButton").activeSelf);
         Item potion = Put(Slot(2), ItemType.SmallHealthPotion, 3);
         for (int i = 0; i < 2; i++)
         {
+            Inventory.Show();
             Click(potion);
             Press(preview, "UseButton");
         }
         Assert.Equal(2, potion.Count);
+        EngineHost.Run(1.1f);
+        Assert.Equal(60, Fight.SelectedHero.mCharacterBar.mHealth.value);
     }
 
     [Fact]
