@@ -24,7 +24,7 @@ public class Player
     public List<HeroType> Heroes = new List<HeroType> { HeroType.Falgrim };
 
     /// <summary>
-    /// The active scene's name, "City" or "World".
+    /// The active scene's name, "City", "World" or "Fight".
     /// </summary>
     public static string CurrentScene
     {

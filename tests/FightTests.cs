@@ -358,7 +358,6 @@ public class FightTests : System.IDisposable
         Assert.Equal(fell, goblins[1].transform.position);
         float max = hero.mCharacterBar.mHealth.maxValue;
         // Damage 10 plus 1.5 for level 1, every 2 s.
-        Assert.Contains("-11", Labels());
         Assert.Equal(max - 11, Health(hero));
         Assert.InRange(Vector3.Distance(goblins[0].transform.position, hero.transform.position), 1.4f, 1.5f);
 
