@@ -78,20 +78,22 @@ public abstract class Character : MonoBehaviour, ISkillUsable
 
     public virtual void SetCasting(bool val)
     {
-        mAnimator.SetBool("Casting", val);
+        if (HasAnimatorAnimations)
+            mAnimator.SetBool("Casting", val);
         ManagerUI.GetPanel<PanelFight>().SetButtons(val);
     }
 
     public virtual void SetCastReady(bool ready)
     {
-        mAnimator.SetBool("CastReady", ready);
+        if (HasAnimatorAnimations)
+            mAnimator.SetBool("CastReady", ready);
     }
 
     public virtual void PlayAnimation(string name, float duration)
     {
-        // Skips the cross-fade if the state is already playing, so a repeated call does not
-        // restart it.
-        if (mAnimator.GetCurrentAnimatorStateInfo(0).IsName(name))
+        // Skips the cross-fade if the Animator's state is already playing, so a repeated call does
+        // not restart it.
+        if (HasAnimatorAnimations && mAnimator.GetCurrentAnimatorStateInfo(0).IsName(name))
             return;
 
         if (HasAnimatorAnimations)
@@ -253,7 +255,7 @@ public abstract class Character : MonoBehaviour, ISkillUsable
         // allows it, but casting UI and the nav agent are reset either way.
         if (mUsingCoroutine != null)
         {
-            if (rebind)
+            if (rebind && HasAnimatorAnimations)
                 mAnimator.Rebind();
 
             if (mSkill != null && mSkill.data.CanStop)

@@ -8,6 +8,7 @@ public class FightTests : System.IDisposable
 {
     FightHero mHero;
     Enemy[] mEnemies;
+    bool mLegacy;
 
     // Faults inside coroutines are only logged, as in Unity.
     public void Dispose()
@@ -36,6 +37,8 @@ public class FightTests : System.IDisposable
             Scenes.MainCamera();
             Scenes.Canvas();
             mHero = Scenes.Character(new GameObject("Hero")).AddComponent<FightHero>();
+            mHero.HasAnimatorAnimations = !mLegacy;
+            mHero.gameObject.AddComponent<Animation>();
             mEnemies = enemies.Select(x =>
             {
                 GameObject go = (GameObject)Object.Instantiate(Resources.Load("Objects/Enemy/Goblin"));
@@ -185,7 +188,10 @@ public class FightTests : System.IDisposable
     [Fact]
     public void SkillsWithoutTargetCastAtOnceAndOnlyStoppableOnesStop()
     {
+        // A hero with legacy animations.
+        mLegacy = true;
         World(HeroType.Falgrim, 5, 12, 4);
+        mHero.PlayAnimation("Path", 0.1f);
         SkillItem[] buttons = SkillButtons();
         mEnemies[1].SetDamage(1000, mHero);
 
@@ -215,6 +221,14 @@ public class FightTests : System.IDisposable
         EngineHost.Run(0.4f);
         Assert.False(mEnemies[0].IsAlive);
         Assert.False(buttons[2].mButton.interactable);
+
+        // Killed while casting, it sinks and goes as any body.
+        EngineHost.Run(10);
+        Click(buttons[1]);
+        mHero.DodgeChance = 0;
+        mHero.SetDamage(1000, mEnemies[0]);
+        EngineHost.Run(16);
+        Assert.False(mHero.gameObject.activeSelf);
     }
 
     [Fact]
