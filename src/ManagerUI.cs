@@ -64,8 +64,8 @@ public class ManagerUI : MonoBehaviour
     {
         mBlackScreen.anchoredPosition = Vector2.zero;
         // Shown, it is moved just before rect among siblings so it draws behind that panel;
-        // hidden, it goes back to first.
-        mBlackScreen.SetSiblingIndex(!state ? 0 : rect.GetSiblingIndex() - 1);
+        // hidden, it goes back to first. Only from before rect does its move shift rect down one.
+        mBlackScreen.SetSiblingIndex(!state ? 0 : rect.GetSiblingIndex() - (mBlackScreen.GetSiblingIndex() < rect.GetSiblingIndex() ? 1 : 0));
         mBlackScreen.gameObject.SetActive(state);
     }
 

@@ -125,6 +125,8 @@ public class WorldTests
         Player.Instance.Gold = 1499;
         Click(licence, "Buy");
         Assert.Equal(Language.GetString(TranslateState.QuestionLicenceBuy), Text(Panel<PanelQuestion>(), "Text"));
+        // The black screen goes from behind the licence to just behind the question.
+        Assert.Equal(Panel<PanelQuestion>().transform.GetSiblingIndex() - 1, GameObject.Find("Canvas/BlackScreen").transform.GetSiblingIndex());
         Click(Panel<PanelQuestion>(), "Yes");
         Assert.False(Player.HasLicense(LicenseType.Skeleton));
         Player.Instance.Gold = 1500;
