@@ -8,6 +8,7 @@ public class UseCooldownItem : MonoBehaviour
     private Text _counter;
 
     private int _cooldown;
+    private ItemType _type;
 
     private void Awake()
     {
@@ -19,12 +20,14 @@ public class UseCooldownItem : MonoBehaviour
 
     /// <summary>
     /// Locks every inventory item of this type until the countdown ends; a new start stops the
-    /// earlier countdown first.
+    /// earlier countdown first, and unlocks its type.
     /// </summary>
     public void StartCooldown(ItemType type, int seconds)
     {
         SetActive(true);
+        ManagerUI.GetPanel<PanelInventory>().UnlockUseAllItemsOfType(_type);
         ManagerUI.GetPanel<PanelInventory>().LockUseAllItemsOfType(type);
+        _type = type;
         _icon.sprite = Content.GetIcon(type.ToString());
         _cooldown = seconds;
 

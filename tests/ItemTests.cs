@@ -328,6 +328,9 @@ public class ItemTests
         Assert.Equal(2, potion.Count);
         EngineHost.Run(1.1f);
         Assert.Equal(60, Fight.SelectedHero.mCharacterBar.mHealth.value);
+        // Another kind's countdown stops this one's and unlocks it.
+        ManagerUI.Canvas.GetComponentsInChildren<UseCooldownItem>(true)[0].StartCooldown(ItemType.Corn, 5);
+        Assert.False(potion.IsCooldown);
     }
 
     [Fact]
