@@ -294,7 +294,7 @@ using UnityEngine;
 		mDictionary.Add(TranslateState.Win,"Zwycięstwo");
 		// (X1) sits just before a literal "x": 4 gives "Otrzymujesz nagrodę! 4x".
 		mDictionary.Add(TranslateState.AdReward,"Otrzymujesz nagrodę! (X1)x");
-		mDictionary.Add(TranslateState.DropChance,"掉落几率");
+		mDictionary.Add(TranslateState.DropChance,"Szansa wystąpienia");
 		mDictionary.Add(TranslateState.SmallHealthPotion,"Mały eliksir życia");
 		mDictionary.Add(TranslateState.LargeHealthPotion,"Duży eliksir życia");
 		mDictionary.Add(TranslateState.PoisonPotion,"Trucizna");
