@@ -186,9 +186,11 @@ public class Item : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IDrag
         // Released over nothing: the item goes back to where it was.
         if (raycast.gameObject == null)
         {
-            // OnDrag hid the count as well, so it is shown again with the icon.
+            // OnDrag hid the count and showed the placeholder, so both go back with the icon.
             RefreshCount();
             mDragItem.mIcon.gameObject.SetActive(true);
+            if (mIconEmpty.sprite != null)
+                mIconEmpty.gameObject.SetActive(false);
             return;
         }
 
@@ -218,7 +220,10 @@ public class Item : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IDrag
                         }
                         else
                         {
+                            RefreshCount();
                             mDragItem.mIcon.gameObject.SetActive(true);
+                            if (mIconEmpty.sprite != null)
+                                mIconEmpty.gameObject.SetActive(false);
                             //not hero's class item
                             ManagerUI.GetPanel<PanelInfo>().Set(Language.GetString(TranslateState.InvalidItemClassGroup));
                             ManagerUI.GetPanel<PanelInfo>().Show();
@@ -226,7 +231,10 @@ public class Item : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IDrag
                     }
                     else
                     {
+                        RefreshCount();
                         mDragItem.mIcon.gameObject.SetActive(true);
+                        if (mIconEmpty.sprite != null)
+                            mIconEmpty.gameObject.SetActive(false);
                         //too low level
                         ManagerUI.GetPanel<PanelInfo>().Set(Language.GetString(TranslateState.TooLowLevel));
                         ManagerUI.GetPanel<PanelInfo>().Show();
@@ -239,6 +247,7 @@ public class Item : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IDrag
 			}
             else
             {
+                RefreshCount();
                 mDragItem.mIcon.gameObject.SetActive(true);
                 if (mIconEmpty.sprite != null)
                     mIconEmpty.gameObject.SetActive(false);
