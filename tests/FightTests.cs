@@ -188,7 +188,7 @@ public class FightTests : System.IDisposable
     [Fact]
     public void SkillsWithoutTargetCastAtOnceAndOnlyStoppableOnesStop()
     {
-        // A hero with legacy animations.
+        // A hero with legacy animations and no Animator plays, casts and dies.
         mLegacy = true;
         World(HeroType.Falgrim, 5, 12, 4);
         mHero.PlayAnimation("Path", 0.1f);
