@@ -196,8 +196,8 @@ public abstract class Character : MonoBehaviour, ISkillUsable
         {
             Vector3 point = NavMeshAgent.steeringTarget;
             // Heights are flattened so the character only turns around the vertical axis.
-            Quaternion lootRotation = Quaternion.LookRotation(new Vector3(point.x, 0 , NavMeshAgent.steeringTarget.z) - new Vector3(NavMeshAgent.transform.position.x, 0, NavMeshAgent.transform.position.z));
-            transform.rotation = Quaternion.Lerp(transform.rotation, lootRotation * Quaternion.Euler(0, (AnimationMirror ? 180 : 0), 0), Time.deltaTime * 10);
+            Quaternion lookRotation = Quaternion.LookRotation(new Vector3(point.x, 0 , NavMeshAgent.steeringTarget.z) - new Vector3(NavMeshAgent.transform.position.x, 0, NavMeshAgent.transform.position.z));
+            transform.rotation = Quaternion.Lerp(transform.rotation, lookRotation * Quaternion.Euler(0, (AnimationMirror ? 180 : 0), 0), Time.deltaTime * 10);
         }
     }
 

@@ -17,7 +17,7 @@ public class FarmGround : MonoBehaviour
     List<MeshRenderer> mPlant = new List<MeshRenderer>();
     MeshRenderer mMainPlant = null;
     Animator mAnimator = null;
-    ParticleSystem mParitcle = null;
+    ParticleSystem mParticle = null;
     float mMaxSize = 1;
 
     public float Size
@@ -46,7 +46,7 @@ public class FarmGround : MonoBehaviour
         mRenderer = GetComponent<Renderer>();
         mBaseColor = mRenderer.material.color;
         mAnimator = GetComponent<Animator>();
-        mParitcle = transform.Find("Collider/ParticleEnd").GetComponent<ParticleSystem>();
+        mParticle = transform.Find("Collider/ParticleEnd").GetComponent<ParticleSystem>();
 
         foreach (Transform child in transform)
         {
@@ -160,11 +160,11 @@ public class FarmGround : MonoBehaviour
     {
         if (!state)
         {
-            mParitcle.Stop();
+            mParticle.Stop();
         }
         else
         {
-            mParitcle.Play();
+            mParticle.Play();
         }
     }
 

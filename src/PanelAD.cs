@@ -89,11 +89,11 @@ public class PanelAD : MonoBehaviour
         //hide question
         ManagerUI.GetPanel<PanelQuestion>().Hide();
 
-        // The 4 passed to the reward text matches the diamonds granted in DiamondRevard.
+        // The 4 passed to the reward text matches the diamonds granted in DiamondReward.
         ManagerUI.GetPanel<PanelInfo>().Set(Language.GetString(TranslateState.AdReward, 4), null, null, true, null, new RectOffset(0, 0, 46, 115), 25);
         ManagerUI.GetPanel<PanelInfo>().Show();
 
-        DiamondRevard();
+        DiamondReward();
 
         StartAdCoroutine();
     }
@@ -158,7 +158,7 @@ public class PanelAD : MonoBehaviour
         rewardBasedVideoAd.Show();
     }
 
-    private void DiamondRevard()
+    private void DiamondReward()
     {
         Player.AddDiamond(4);
     }
