@@ -48,7 +48,7 @@ using UnityEngine;
 		{
 			case Type.EN: SetEnglish(); break;
 			case Type.PL: SetPolish(); break;
-			case Type.DE: SetGermany(); break;
+			case Type.DE: SetGerman(); break;
 		}
 
 		// Called only after the table is filled, so any text looked up during the refresh comes
@@ -783,7 +783,7 @@ using UnityEngine;
 	/// Fills the table loaded for Type.DE with German texts. The rules given for the Polish table
 	/// apply here too.
 	/// </summary>
-	private static void SetGermany()
+	private static void SetGerman()
 	{
 		mDictionary.Add(TranslateState.Level,"Charakterstufe");
 		mDictionary.Add(TranslateState.Options,"Optionen");
