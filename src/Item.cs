@@ -340,7 +340,7 @@ public class Item : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IDrag
 
 
         ItemData temp = drag.Data;
-        int tempID = drag.Count;
+        int tempCount = drag.Count;
 
         // Stacks cap at 20. With 15 on the target and 8 dragged, the target becomes 20 and 3 stay
         // on the source.
@@ -376,7 +376,7 @@ public class Item : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IDrag
             // Counts are swapped before Set so that Set's RefreshCount already shows the new
             // numbers.
             drag.Count = over.Count;
-            over.Count = tempID;
+            over.Count = tempCount;
 
             drag.Set(over.Data);
             over.Set(temp);

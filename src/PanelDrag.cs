@@ -43,9 +43,9 @@ public class PanelDrag : Panel
             mDragIcon.SetNativeSize();
             // Viewport coordinates from 0 to 1 are scaled by canvas size: 0.5, 0.5 on a 1920x1080
             // canvas gives 960, 540.
-            var tmp = mCameraUI.ScreenToViewportPoint(GameInput.InputPosition());
+            var viewport = mCameraUI.ScreenToViewportPoint(GameInput.InputPosition());
             RectTransform canvas = ManagerUI.Canvas.GetComponent<RectTransform>();
-            mDragItem.anchoredPosition = new Vector2(canvas.rect.width * tmp.x, canvas.rect.height * tmp.y);
+            mDragItem.anchoredPosition = new Vector2(canvas.rect.width * viewport.x, canvas.rect.height * viewport.y);
         }
      }
 }

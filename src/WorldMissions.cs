@@ -20,8 +20,8 @@ public class WorldMissions : MonoBehaviour
             mMission[i] = transform.GetChild(i).Find("Button").GetComponent<Button>();
             mMission[i].onClick.RemoveAllListeners();
             // Copied so each listener keeps its own index rather than the shared loop variable.
-            int tmp = i;
-            mMission[i].onClick.AddListener(() => onClick(tmp));
+            int id = i;
+            mMission[i].onClick.AddListener(() => onClick(id));
         }
     }
 
@@ -38,9 +38,9 @@ public class WorldMissions : MonoBehaviour
 
             // The current mission is green and animated; lower indices are completed (brown),
             // higher ones locked (red).
-            bool button = i == Player.Instance.Mission;
+            bool current = i == Player.Instance.Mission;
 
-            if (button) mMission[i].image.sprite = Content.GetIcon("CircleGreen");
+            if (current) mMission[i].image.sprite = Content.GetIcon("CircleGreen");
             else
             {
                 if (i < Player.Instance.Mission)
@@ -55,7 +55,7 @@ public class WorldMissions : MonoBehaviour
             // Completed and current missions are clickable; the level label is one-based and the
             // lock shows only on locked missions.
             mMission[i].interactable = i <= Player.Instance.Mission;
-            mMission[i].GetComponent<Animator>().enabled = button ? true : false;
+            mMission[i].GetComponent<Animator>().enabled = current;
 
             if (mMission[i].transform.Find("Level"))
             {
