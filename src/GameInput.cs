@@ -26,7 +26,7 @@ public static class GameInput  {
     public static bool InputUp() {
         if (Application.isMobilePlatform)
         {
-            bool state = Input.touchCount > 0 && (Input.GetTouch(0).phase == TouchPhase.Ended || Input.GetTouch(0).phase == TouchPhase.Canceled) ? true : false;
+            bool state = Input.touchCount > 0 && (Input.GetTouch(0).phase == TouchPhase.Ended || Input.GetTouch(0).phase == TouchPhase.Canceled);
 
             if (state)
                 Debug.LogError("INPUT UP");

@@ -196,7 +196,7 @@ public class Item : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IDrag
 
         mOverItem = eventData.pointerCurrentRaycast.gameObject.GetComponent<Item>();
 
-        bool sameObject = mDragItem == mOverItem ? true : false;
+        bool sameObject = mDragItem == mOverItem;
         // The drop handling below runs only for another item that is not in the sell list.
         if (mOverItem != null && sameObject == false && mOverItem.transform.parent.parent.name != "SellViewport")
         {

@@ -40,7 +40,7 @@ public class ManagerUI : MonoBehaviour
         foreach (Transform child in transform)
         {
             // Only direct children with a Panel component can be found by GetPanel.
-            if ((bool)child.GetComponent<Panel>())
+            if (child.GetComponent<Panel>())
                 mPanels.Add(child.GetComponent<Panel>());
         }
 
