@@ -56,11 +56,11 @@ public class BalanceUtil : MonoBehaviour
                         {
                             // Damage per second: damage plus 1.5 per level, divided by the wait
                             // between attacks; damage 10, level 2, wait 2 gives 6.5.
-                            missionEnemiesDps += (enemyBlackboard.GetValue<float>("Damage") + enemy.Level * 1.5f) / enemyBlackboard.GetValue<float>("WaitTime");
+                            missionEnemiesDps += (enemyBlackboard.GetValue<float>("Damage") + enemy.Level * GlobalVariables.DmgPerLevelMultiplier) / enemyBlackboard.GetValue<float>("WaitTime");
                         }
 
                         // Each enemy level adds 8 health.
-                        enemiesMissionHealth += enemyBase.Health + (enemy.Level * 8);
+                        enemiesMissionHealth += enemyBase.Health + (enemy.Level * GlobalVariables.HealthPerLevelMultiplier);
                         anyEnemy = true;
                         if (!isBossLevel)
                             isBossLevel = enemy.Type.ToString().Contains("Boss");

@@ -48,7 +48,7 @@ public class Enemy : Character
 
             MoveTo(transform.position);
             LookAtTarget(Target.transform.position, 1);
-            Target.SetDamage(mBlackboard.GetValue<float>("Damage") + Level * 1.5f, this);
+            Target.SetDamage(mBlackboard.GetValue<float>("Damage") + Level * GlobalVariables.DmgPerLevelMultiplier, this);
             yield return new WaitForSeconds(mBlackboard.GetValue<float>("WaitTime"));
         }
     }

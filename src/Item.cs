@@ -346,7 +346,7 @@ public class Item : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IDrag
         // on the source.
         if (over.Data != null && drag.Data.Type == over.Data.Type && over.Data.Stackable)
         {
-            int count = 20 - over.Count;
+            int count = PanelInventory.MaxStack - over.Count;
 
             if (drag.Count <= count)
             {
@@ -356,9 +356,9 @@ public class Item : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IDrag
                 drag.SetEmpty();
 
             }
-            else if (over.Count < 20)
+            else if (over.Count < PanelInventory.MaxStack)
             {
-                over.Count = 20;
+                over.Count = PanelInventory.MaxStack;
                 drag.Count = (drag.Count - count);
 
                 drag.mIcon.gameObject.SetActive(true);

@@ -10,9 +10,9 @@ using UnityEngine;
 public class PanelInventory : Panel
 {
     /// <summary>
-    /// The same cap as Item.Change uses when stacks are dropped onto each other.
+    /// Also the cap of Item.Change when stacks are dropped onto each other.
     /// </summary>
-    private const int MaxStack = 20;
+    public const int MaxStack = 20;
 
     /// <summary>
     /// Sibling index of the slot last clicked.
